@@ -1,0 +1,868 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using PdfSharp.Pdf;
+using PdfSharp.Drawing;
+using System.IO;
+using System.Threading;
+using ChartDirector;
+using System.Diagnostics;
+using Ping.WebResponse;
+using Ping.DnsUtils;
+using System.Data.OleDb;
+using System.Resources;
+
+namespace PingApps
+{
+    ///<summary>
+    /// The main form of the Ping application.
+    ///</summary>
+    public partial class MainForm : System.Windows.Forms.Form
+    {
+        ///<summary>
+        /// Saves the monitoring details into pdf file.
+        ///</summary>
+        public string saveCurrentWizard()
+        {
+            // All parts of the file name come from this one reading of the clock, so a report's
+            // name reflects a single instant even if the seconds roll over while it is built.
+            DateTime currenttime = DateTime.Now;
+            int currentYear = currenttime.Year;
+            int currentMonth = currenttime.Month;
+            int currentDate = currenttime.Day;
+            int currentHour = currenttime.Hour;
+            int currentMinutes = currenttime.Minute;
+            int currentSeconds = currenttime.Second;
+            int currentMilliSeconds = currenttime.Millisecond;
+
+            string pdfFileName = null;
+            Control pingChart = null,utilization = null,availability = null;
+            bool status;
+
+            // The tab index picks the report: 0 is ping data, 1 is trace details, 2 is DNS records
+            // and 3 is web response.
+            if (tabSelectionIndex == 0)
+            {
+
+                 if (graphWinchartViewer.Image != null)
+                {
+                    pingChart = this.graphWinchartViewer;
+                    
+                }
+
+
+                if (dataGridView1.RowCount > 0)        //Check whether data is present in dataGridView
+                {
+                    // The date and time parts are not zero-padded, so at 9:05:07 the name ends in
+                    // "-9-5-7.pdf". Two saves within the same second produce the same name.
+                    pdfFileName = Application.StartupPath+"\\pingdata_"+currentYear+"-"+currentMonth+"-"+currentDate+"-"+currentHour+"-"+currentMinutes+"-"+currentSeconds+".pdf";
+                    // The ping chart is added to the report only when the chart viewer already
+                    // holds an image. Otherwise pingChart stays null and only the panel is saved.
+                    status = SaveAsPDF(roundedBorderPanel4, pdfFileName, "Ping Data  ", pingChart );
+                    // The grid width is set back to 708 after saving.
+                    dataGridView1.Width = 708;
+
+                    if(status)
+                    {
+                        return pdfFileName;
+                    }
+                    else
+                    {
+                        custommessagebox.ShowBox("File not saved , check permission " + Application.StartupPath);
+                        return null;
+                    }
+                }
+
+            }
+            else if (tabSelectionIndex == 1)
+            {
+
+                // A trace report needs both rows in the table and a traced host name. That makes
+                // the empty-host branch below unreachable from here.
+                if (tableLayoutPanel1.RowCount > 0 && traceHostName!=null) 
+                {
+                    string host ;
+                    if(traceHostName != null)
+                         host = traceHostName;
+                    else
+                        host = "";
+                    // The traced host name becomes part of the file name as it stands.
+                    pdfFileName = Application.StartupPath+"\\tracedetails_"+host+"_"+currentYear+"-"+currentMonth+"-"+currentDate+"-"+currentHour+"-"+currentMinutes+"-"+currentSeconds+".pdf";
+                   bool trace_status = SaveAsPDF(tableLayoutPanel1, pdfFileName, "Trace Details - " + host, null);
+
+                   if (trace_status)
+                   {
+                       return pdfFileName;
+                   }
+                   else
+                   {
+                       custommessagebox.ShowBox("File not saved , check permission " + Application.StartupPath);
+                       return null;
+                   }
+
+                }
+
+            }
+
+            else if (tabSelectionIndex == 2)
+            {
+                if (IpAddressTableLayoutPanel.RowCount > 0)
+                {
+                    pdfFileName = Application.StartupPath+"\\dnslookup_"+currentYear+"-"+currentMonth+"-"+currentDate+"-"+currentHour+"-"+currentMinutes+"-"+currentSeconds+".pdf";
+                    // The DNS report is titled with the text of the shared host label, which
+                    // invokeDnsLookupDetails sets to "DNS Records  : " plus the host.
+                    status = SaveAsPDF(IpAddressTableLayoutPanel, pdfFileName, WebResponseHostLabel.Text, utilization);
+                    if(status)
+                    {
+                        return pdfFileName;
+                    }
+                    else
+                    {
+                        custommessagebox.ShowBox("File not saved , check permission " + Application.StartupPath);
+                        return null;
+                    }
+                }
+
+            }
+
+            else if (tabSelectionIndex == 3)
+            {
+
+                // A web response report is saved only once the response chart has an image.
+                if (ResponseGraphWinChartViewer.Image != null )
+                {
+                    pdfFileName = Application.StartupPath+"\\webresponse_"+currentYear+"-"+currentMonth+"-"+currentDate+"-"+currentHour+"-"+currentMinutes+"-"+currentSeconds+".pdf";
+                    
+                    
+                    // availability and utilization are never assigned in this method, so they are
+                    // passed as null.
+                    status = SaveAsPDF(ResponseGraphWinChartViewer, pdfFileName, WebResponseHostLabel.Text, availability);
+                    if(status)
+                    {
+                        return pdfFileName;
+                    }
+                    else
+                    {
+                        custommessagebox.ShowBox("File not saved , check permission " + Application.StartupPath);
+                        return null;
+                    }
+                }
+
+            }
+            else
+            {
+                // Any tab index outside 0 to 3 is reported to the user and gives null.
+                custommessagebox.ShowBox("\rCurrent wizard does not has values....");
+                return null;
+            }
+            // This is reached when the selected tab has no data to save. pdfFileName is still null
+            // here, so callers always get either a saved path or null.
+            return pdfFileName;
+
+        }
+
+
+
+
+        /// <summary>
+        /// Open a save dialog box to save the current chart into an image file.
+        /// </summary>
+        /// <param name="filename">The default file name.</param>
+        /// <returns>true if successfully output sucessfully.</returns>
+        public bool saveFileName(string filename, Control component)
+        {
+
+            // Cancel gives false. Any other result saves the component as an image at the chosen
+            // path and gives true.
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.InitialDirectory = Application.StartupPath;
+            dialog.FileName = filename;
+            dialog.Title = "Save Report As ";
+            dialog.Filter = "Your extension here (*.png) | *.png | All Files (*.*)|*.* ";
+            DialogResult result = dialog.ShowDialog();
+            if (result == DialogResult.Cancel)
+            {
+                return false;
+
+            }
+            else
+            {
+                //Save the chart as image file
+                String filepath = Path.GetFullPath(dialog.FileName);
+                SaveAsBitmap(component, filepath);
+                return true;
+            }
+        }
+
+
+        public string invokeSaveDialog(string filename)
+        {
+            // The path chosen in the dialog is resolved to an absolute path. Cancel gives null,
+            // and nothing is written here.
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.InitialDirectory = Application.StartupPath;
+            dialog.FileName = filename;
+            dialog.Title = "Save Report As ";
+            dialog.Filter = "Your extension here (*.pdf) | *.pdf | All Files (*.*)|*.* ";
+            DialogResult result = dialog.ShowDialog();
+            if (result == DialogResult.Cancel)
+            {
+                return null ;
+
+            }
+            else
+            {
+                string filepath = Path.GetFullPath(dialog.FileName);
+                return filepath;
+
+            }
+        }
+
+        ///<summary>
+        /// Open a save dialog box to save the current panel as a pdf file.
+        /// </summary>
+        /// <param name="filename">The default file name.</param>
+        /// <param name="message">The name of the chart.</param>
+        /// <returns>true if successfully saved the pdf.</returns>  
+        public bool savePDFFileName(string filename, Control component, string message, Control component2)
+        {
+
+            // The dialog result decides whether to save. The method returns false on cancel and
+            // otherwise returns the outcome of SaveAsPDF.
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.InitialDirectory = Application.StartupPath;
+            dialog.FileName = filename;
+            dialog.Title = "Save Report As ";
+            dialog.Filter = "Your extension here (*.pdf) | *.pdf | All Files (*.*)|*.* ";
+            DialogResult result = dialog.ShowDialog();
+            if (result == DialogResult.Cancel)
+            {
+                return false;
+
+            }
+            else
+            {
+                //Save the chart as pdf file
+                String filepath = Path.GetFullPath(dialog.FileName);
+                bool savingstatus = SaveAsPDF(component, filepath, message, component2);
+                if (savingstatus)
+                    return true;
+                else
+                    return false;
+            }
+        }
+
+        ///<summary>
+        /// Saves pdf and opens the email dialog.
+        /// The pdf saved is attached to the email,
+        /// so the details can be sent by email
+        /// </summary>
+        private void email_pbclick(object sender, EventArgs e)
+        {
+            email_pbbox.Image = PingApps.Properties.Resources.mail_icon_23x22;
+            int i = 0;
+
+            pingEmail prompt = new pingEmail();
+            // The report is written before the email dialog opens, so the attachment already
+            // exists on disk. When nothing was saved, no email dialog appears.
+            string pdfFile = saveCurrentWizard();
+            if (pdfFile != null)
+            {
+                prompt.addAttachments(pdfFile);
+
+                DialogResult result = DialogResult.None;
+                result = prompt.ShowDialog();
+
+            }
+        }
+
+        public void invokeEmail()
+        {
+            pingEmail prompt = new pingEmail();
+            DialogResult result = DialogResult.None;
+            result = prompt.ShowDialog();
+        }
+
+        ///<summary>Closes the mainform and the thread associated if present.
+        ///</summary>
+        private void closebox_Click(object sender, EventArgs e)
+        {
+            // Values are written before the threads are stopped and the form closes, so the saved
+            // state is captured first.
+            writeValuesToFile();
+            killAllThreads();
+            this.Close();
+        }
+
+
+        /// <summary>
+        /// Clears the dataGridView1
+        /// </summary>
+        ///
+        private void ClearAll_Click(object sender, EventArgs e)
+        {
+
+            // Clearing resets the ping grid's child controls, the trace table and the graph
+            // together.
+            dataGridView1.Controls.Clear();
+            clearTraceTable();
+            clearGraph();
+
+        }
+        ///<summary>
+        ///runs on mouse hover on Trace button
+        ///</summary>
+        private void traceBtn_MouseHover(object sender, EventArgs e)
+        {
+
+            Trace_btn.TopColor = Color.FromArgb(210, 210, 201);
+            Trace_btn.BottomColor = Color.FromArgb(249, 249, 249);
+        }
+
+        ///<summary>
+        ///runs on mouse  leave on Stop button
+        /// </summary>
+        private void stopbtn_mouseLeave(object sender, EventArgs e)
+        {
+        }
+
+        ///<summary>
+        ///Repaints the mainform on resize
+        ///</summary>
+        private void MainForm_Resize(object sender, EventArgs e)
+        {
+            this.Invalidate();
+        }
+
+        ///<summary>
+        ///Runs on mouse down on a close button
+        ///changes the image associated with the picturebox 
+        /// </summary>
+        private void closebox_MouseClick(object sender, MouseEventArgs e)
+        {
+            closebox.Image = PingApps.Properties.Resources.close_click_24x22;
+
+        }
+
+        ///<summary>
+        ///Runs on mouse hover on the close button
+        ///changes the image associated with the picturebox
+        /// </summary>  
+        private void closebox_MouseHOver(object sender, EventArgs e)
+        {
+            closebox.Image = PingApps.Properties.Resources.close_rollover_24x22;
+
+        }
+
+        ///<summary>
+        ///Runs on mouse down on a help box
+        ///changes the image associated with the picturebox
+        /// </summary>
+        private void help_mouseclick(object sender, MouseEventArgs e)
+        {
+            help.Image = PingApps.Properties.Resources.help_click_29x29;
+        }
+
+        ///<summary>
+        ///Runs on mouse hover on the help box
+        ///changes the image associated with the picturebox
+        /// </summary>
+        private void help_mouseHover(object sender, EventArgs e)
+        {
+            help.Image = PingApps.Properties.Resources.help_rollover_29x29;
+        }
+
+        ///<summary>
+        ///Runs on mouse up on add button
+        ///
+        /// </summary>
+        private void AddButton_MouseClick(object sender, MouseEventArgs e)
+        {
+        }
+
+        ///<summary>
+        /// Runs on mouse leave from the help box
+        ///changes the image associated with the picturebox
+        /// </summary>
+        private void help_mouse(object sender, EventArgs e)
+        {
+            help.Image = PingApps.Properties.Resources.help_default_29x29;
+        }
+
+        ///<summary>
+        ///Runs on mouse down on the listbox of trace
+        /// </summary>
+        private void trace_MouseClick(object sender, MouseEventArgs e)
+        {
+            trace_cmb.Focus();
+        }
+
+        ///<summary>
+        ///Runs on mouse leave from teh trace button
+        ///changes the colour of the trace button
+        /// </summary>
+        private void traceBtn_leave(object sender, EventArgs e)
+        {
+            Trace_btn.TopColor = Color.FromArgb(249, 249, 249);
+            Trace_btn.BottomColor = Color.FromArgb(210, 210, 201);
+
+        }
+
+        ///<summary>
+        ///Runs on mouse up on the start button
+        ///changes the colour of the start button
+        /// </summary>
+        private void startbtn_mouseup(object sender, MouseEventArgs e)
+        {
+            startbtn.TopColor = Color.FromArgb(249, 249, 249);
+            startbtn.BottomColor = Color.FromArgb(210, 210, 201);
+
+        }
+
+        ///<summary>
+        ///Runs on mouse up on the Trace button
+        ///changes the colour of the trace button
+        /// </summary>
+        private void traceBtn_MouseUp(object sender, MouseEventArgs e)
+        {
+            Trace_btn.TopColor = Color.FromArgb(249, 249, 249);
+            Trace_btn.BottomColor = Color.FromArgb(210, 210, 201);
+
+        }
+
+        ///<summary>
+        ///Runs on mouse up on the start button
+        ///changes the colour of the start button
+        /// </summary>
+        private void Addbtn_mouseup(object sender, MouseEventArgs e)
+        {
+            startbtn.TopColor = Color.FromArgb(249, 249, 249);
+            startbtn.BottomColor = Color.FromArgb(210, 210, 201);
+
+
+        }
+
+
+        private void panel3_Paint(object sender, PaintEventArgs e)
+        {
+
+        }
+
+        ///<summary>
+        ///Draws a red border around a roundedpanel1.
+        ///</summary>
+        private void roundpanel1_paint(object sender, PaintEventArgs e)
+        {
+            Graphics graphics = e.Graphics;
+            Panel panel = (Panel)sender;
+            ControlPaint.DrawBorder(graphics, panel.ClientRectangle, Color.Red, ButtonBorderStyle.Solid);
+
+        }
+
+        ///<summary>
+        ///Draws a gray border around the roundpanel 4.
+        ///</summary>
+        private void roundpanel4_border(object sender, PaintEventArgs e)
+        {
+            Graphics graphics = e.Graphics;
+            Panel panel = (Panel)sender;
+            ControlPaint.DrawBorder(graphics, panel.ClientRectangle, Color.FromArgb(230, 230, 230), ButtonBorderStyle.Solid);
+        }
+
+        ///<summary>
+        /// Closes teh Settings tab when mouse down occurs on the Ping panel
+        /// </summary>
+        private void dgv1_click(object sender, EventArgs e)
+        {
+                // Clicking the ping grid hides the settings panel and clears its flag, so the two
+                // stay in step.
+                settingsPanel = false;
+                panel5.Visible = false;
+                panel5.SendToBack();
+                dataGridView1.Select();
+
+
+        }
+
+        ///<summary>
+        ///Opens the free tools page in the browser
+        ///Method runs on mouse down on the logo</summary>
+        private void logo_click(object sender, EventArgs e)
+        {
+            // The download ID is appended to the query string of the page that opens.
+            string downloadIDString = getDownloadID();
+            try
+            {
+                System.Diagnostics.Process.Start("http://www.welrerel.com//free-tools.html?plink=ping"+downloadIDString+"");
+            }
+            catch(Exception ex)
+            {
+                custommessagebox.ShowBox("Error in launching the browser.");
+            }
+        }
+
+
+        private void minimize_Click(object sender, EventArgs e)
+        {
+            this.WindowState = FormWindowState.Minimized;
+        }
+
+        private void minimize_MouseHover(object sender, EventArgs e)
+        {
+            minimize.Image = PingApps.Properties.Resources.minimize_rollover_27x29;
+        }
+
+        private void minimize_MouseLeave(object sender, EventArgs e)
+        {
+            minimize.Image = PingApps.Properties.Resources.minimize_default_27x29;
+        }
+
+        private void minimize_MouseClick(object sender, MouseEventArgs e)
+        {
+            minimize.Image = PingApps.Properties.Resources.minimize_click_27x29;
+        }
+
+
+        private void tabPage3_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void DnsALabel_Click(object sender, EventArgs e)
+        {
+
+        }
+
+
+        ///<summary>
+        ///Gets the dns records associated with the host and displays it as a list
+        /// </summary>
+        public void invokeDnsLookupDetails(string dnshostname)
+        {
+            // The table is emptied and scrolled to the top before the new lookup starts, so rows
+            // from an earlier host do not mix with the new results.
+            dnsDetailsPanel.Visible = false;
+
+             IpAddressTableLayoutPanel.RowStyles.Clear();
+              IpAddressTableLayoutPanel.Controls.Clear();
+              dnsDetailsPanel.VerticalScroll.Value = 0;
+              IpAddressTableLayoutPanel.RowCount = 0;
+            IpAddressTableLayoutPanel.ColumnCount = 2;
+
+
+            this.WebResponseHostLabel.Text = "DNS Records  : "+ dnshostname;
+            // A new lookup object and thread are created for each request. The record handlers are
+            // subscribed before the thread starts so that no early event is missed.
+            dnsLookup = new DnsLookup(dnshostname);
+            dnsLookup.Adetails += new DnsLookup.DnsAddressDetails(DNSAddressRecord);
+            dnsLookup.SOADetails += new DnsLookup.DnsSOADetails(DNSSOARecord);
+            dnsLookup.MXDetails += new DnsLookup.DnsMXDetails(DNSMXRecord);
+            dnsLookup.NSDetails += new DnsLookup.DnsNSDetails(DNSNSRecord);
+            dnsLookup.TXTDetails += new DnsLookup.DnsTXTDetails(DNSTXTRecord);
+            DnslookupThread = new Thread(new ThreadStart(dnsLookup.GetDNSRecordDetails));
+            DnslookupThread.Start();
+        }
+        /// <summary>
+        /// Runs on button down on DNSRecordButton in the WebResponse Panel
+        /// </summary>
+        private void DnsRecordButton_Click(object sender, EventArgs e)
+        {
+            // Running threads are stopped before the host is checked or any new work begins.
+            killAllThreads();
+            // The pattern matches a space or an apostrophe anywhere in the host name.
+            if (string.IsNullOrEmpty(DnsHostTextBox.Text) || System.Text.RegularExpressions.Regex.IsMatch(DnsHostTextBox.Text, "[' ']"))
+            {
+                custommessagebox.ShowBox("\rPlease enter valid Host name");
+                WebResponsePanel.Controls.SetChildIndex(DnsPanel, 0);
+                index = -1;
+                DnsHostTextBox.Focus();
+            }
+            else if (DnsRecordButton.Text.IndexOf("Get") != -1)
+            {
+                treeView1.SelectedNode = null;
+                index = -1;
+                WebResponsePanel.Controls.SetChildIndex(LoadingIconPanel, 0);
+                invokeDnsLookupDetails(DnsHostTextBox.Text.ToString());
+
+            }
+            else if (DnsRecordButton.Text.IndexOf("Start") != -1)
+            {
+                WebResponseHostLabel.Text = "";
+                // The button shows "Stop" during monitoring, so the next click falls through to
+                // the final branch.
+                DnsRecordButton.Text = "Stop";
+                DnsHostTextBox.Focus();
+                 DnsRecordButton.TopColor = Color.FromArgb(249, 249, 249);
+                 DnsRecordButton.BottomColor = Color.FromArgb(210, 210, 201);
+                WebResponsePanel.Controls.SetChildIndex(LoadingIconPanel, 0);
+                loadingLabel.Text = "Fetching Http Response";
+                this.WebResponseHostLabel.Text = "WebResponse : " + DnsHostTextBox.Text;
+                this.TabSelectionLabel.Text = "";
+                httpMonitoring(DnsHostTextBox.Text.ToString());
+            }
+           else
+            {
+                DnsRecordButton.Text = "Start";
+                killAllThreads();
+                killWebResponseThread();
+                // Clearing the stored dates and response values means the next monitoring run
+                // starts a fresh series.
+                this.date = null;
+                this.response_values = null;
+                ResponseGraphWinChartViewer.Visible = true;
+                DnsHostTextBox.Focus();
+                WebResponsePanel.Controls.SetChildIndex(DnsPanel, 0);
+            }
+
+
+        }
+
+        public void DNSAddressRecord(ARecord[] values)
+        {
+            // The lookup thread raises this event. The handler is queued onto the UI thread only
+            // when the caller is on another thread.
+            if (this.InvokeRequired)
+            {
+                // BeginInvoke passes these two items as the handler's arguments, so "sender"
+                // carries the record array and "e" carries EventArgs.Empty.
+                Object[] a = { values, EventArgs.Empty };
+                this.BeginInvoke(new EventHandler(DNSAddressRecordMonitoringHandler), a);
+            }
+        }
+
+        public void DNSAddressRecordMonitoringHandler(object sender, EventArgs e)
+        {
+            // The record array arrives through the sender parameter because of how it was packed
+            // in DNSAddressRecord.
+            ARecord[] values = (ARecord[])sender;
+            HeadingRecordLabel.Visible = true;
+            int rowcount = 0;
+            // The A record handler rebuilds the table from empty, while the SOA handler appends
+            // after the current RowCount. This relies on the A records arriving first.
+            IpAddressTableLayoutPanel.RowStyles.Clear();
+            IpAddressTableLayoutPanel.Controls.Clear();
+            IpAddressTableLayoutPanel.RowCount = 0;
+            IpAddressTableLayoutPanel.ColumnCount = 2;
+            IpAddressTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            IpAddressTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 50F));
+            // A zero-length array, or a single record whose address is an empty string, is shown
+            // as a one-column "not available" row. A null array skips this check and goes to the
+            // loop.
+            if ((values != null && values.Length==1 && values[0].getAddress()!=null && values[0].getAddress().Length == 0)||(values !=null && values.Length ==0))
+            {
+                IpAddressTableLayoutPanel.ColumnCount = 1;
+                IpAddressTableLayoutPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+                Label label1 = new Label();
+                label1.Name = "label1empty";
+                label1.Text = "ARecord is not available";
+                label1.Margin = new Padding(3, 6, 3, 0);
+                label1.AutoSize = true;
+
+                label1.TextAlign = ContentAlignment.MiddleLeft;
+                label1.ForeColor = Color.Black;
+                label1.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+
+                // Each row has a fixed height of 25, and RowCount is kept equal to the number of
+                // rows added.
+                IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+                IpAddressTableLayoutPanel.Controls.Add(label1, 0, 0);
+                IpAddressTableLayoutPanel.RowCount = 1;
+            }
+            else
+            {
+                // Each A record fills one row, with the address in column 0 and the host name in
+                // column 1. The row index is rowcount - 1 because rowcount is incremented first.
+                for (int i = 0; i < values.Length; i++)
+                {
+                    ARecord ar = values[i];
+                    rowcount++;
+                    Label label1 = new Label();
+                    label1.Name = "label1" + i;
+                    label1.Margin = new Padding(3, 6, 3, 0);
+                    label1.BackColor = Color.Transparent;
+                    Label label2 = new Label();
+                    label2.Margin = new Padding(3, 6, 3, 0);
+                    label2.Name = "label2" + i;
+                    label2.BackColor = Color.Transparent;
+                    label1.Text = ar.getAddress();
+                    label2.Text = ar.getAHostName();
+                    label1.AutoSize = true;
+                    label2.AutoSize = true;
+
+                    label1.TextAlign = ContentAlignment.MiddleLeft;
+                    label2.TextAlign = ContentAlignment.MiddleLeft;
+                    label1.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                    label2.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                    IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+                    IpAddressTableLayoutPanel.Controls.Add(label1, 0, rowcount - 1);
+                    IpAddressTableLayoutPanel.Controls.Add(label2, 1, rowcount - 1);
+                    IpAddressTableLayoutPanel.RowCount = rowcount;
+                }
+                // The loading text is set only after the A rows have been added.
+                loadingLabel.Text = "Fetching Address Record";
+            }
+        }
+
+
+        public void DNSSOARecord(SOARecordDetails values)
+        {
+            if (this.InvokeRequired)
+            {
+                // As with the A records, the SOA details travel to the UI thread in the sender
+                // slot.
+                Object[] a = { values, EventArgs.Empty };
+                this.BeginInvoke(new EventHandler(DNSSOARecordMonitoringHandler), a);
+            }
+
+        }
+
+        public void DNSSOARecordMonitoringHandler(object sender, EventArgs e)
+        {
+            // SOA rows are placed after any rows already in the table, starting from its current
+            // row count.
+            int rowCount = IpAddressTableLayoutPanel.RowCount;
+
+
+            SOARecordDetails soaDetails = (SOARecordDetails)sender;
+            Label heading = new Label();
+            heading.Name = "soaheadinglabel";
+            heading.Margin = new Padding(3, 6, 3, 0);
+            heading.BackColor = Color.Transparent;
+            heading.AutoSize = true;
+            heading.Location = new Point(250, 3);
+            heading.TextAlign = ContentAlignment.MiddleLeft;
+            heading.Font = new Font("Trebuchet MS", 9F, FontStyle.Bold);
+            heading.Text = "SOA Record";
+            IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+            // The "SOA Record" heading takes one row in column 0 and is always added, even when no
+            // SOA data is present.
+            IpAddressTableLayoutPanel.Controls.Add(heading, 0, rowCount);
+            rowCount++;
+            IpAddressTableLayoutPanel.RowCount = rowCount;
+
+
+            // SOA data counts as present only when the details object exists and the primary name
+            // server is not empty. Anything else gives a single "not available" row.
+            if (soaDetails != null && soaDetails.getPrimaryNameServer().Length != 0)
+            {
+                Label label1primary = new Label();
+                label1primary.Name = "label1primary";
+                label1primary.Margin = new Padding(3, 6, 3, 0);
+                label1primary.BackColor = Color.Transparent;
+                Label label2primary = new Label();
+                label2primary.Margin = new Padding(3, 6, 3, 0);
+                label2primary.Name = "label2primaryValue";
+                label2primary.BackColor = Color.Transparent;
+                Label label3Mail = new Label();
+                label3Mail.Name = "label3mail";
+                label3Mail.Margin = new Padding(3, 6, 3, 0);
+                Label label4Mail = new Label();
+                label4Mail.Margin = new Padding(3, 6, 3, 0);
+                label4Mail.BackColor = Color.Transparent;
+                label3Mail.Name = "label4mailValue";
+                label3Mail.BackColor = Color.Transparent;
+                Label label1Serial = new Label();
+                label1Serial.Name = "label1primary";
+                label1Serial.BackColor = Color.Transparent;
+                label1Serial.Margin = new Padding(3, 6, 3, 0);
+                label1Serial.BackColor = Color.Transparent;
+                Label label2Serial = new Label();
+                label2Serial.Name = "label1primary";
+                label2Serial.Margin = new Padding(3, 6, 3, 0);
+                label2Serial.BackColor = Color.Transparent;
+                label1primary.AutoSize = true;
+                label2primary.AutoSize = true;
+                label3Mail.AutoSize = true;
+                label4Mail.AutoSize = true;
+                label1Serial.AutoSize = true;
+                label2Serial.AutoSize = true;
+
+                label1primary.TextAlign = ContentAlignment.MiddleLeft;
+                label2primary.TextAlign = ContentAlignment.MiddleLeft;
+                label3Mail.TextAlign = ContentAlignment.MiddleLeft;
+                label4Mail.TextAlign = ContentAlignment.MiddleLeft;
+                label1Serial.TextAlign = ContentAlignment.MiddleLeft;
+                label2Serial.TextAlign = ContentAlignment.MiddleLeft;
+
+
+                label1primary.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label2primary.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label3Mail.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label4Mail.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label1Serial.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label2Serial.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label1primary.ForeColor = Color.Black;
+                label2primary.ForeColor = Color.Black;
+                label3Mail.ForeColor = Color.Black;
+                label4Mail.ForeColor = Color.Black;
+                label1Serial.ForeColor = Color.Black;
+                label2Serial.ForeColor = Color.Black;
+                label1primary.Text = "PrimaryServer - " + soaDetails.getPrimaryNameServer();
+                label2primary.Text = "MailServer - " + soaDetails.getMailServer();
+                label3Mail.Text = "Serial - " + soaDetails.getSerialNo();
+                label4Mail.Text = "Refresh - " + soaDetails.getRefresh();
+                label1Serial.Text = "Expire - " + soaDetails.getExpire();
+                label2Serial.Text = "Retry - " + soaDetails.getRetry();
+
+
+                // The six SOA fields fill three two-column rows. Each row adds a 25-high style,
+                // places two labels, and then raises RowCount by one.
+                IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+                IpAddressTableLayoutPanel.Controls.Add(label1primary, 0, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(label2primary, 1, rowCount);
+                rowCount++;
+                IpAddressTableLayoutPanel.RowCount = rowCount;
+
+
+                IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+                IpAddressTableLayoutPanel.Controls.Add(label3Mail, 0, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(label4Mail, 1, rowCount);
+                rowCount++;
+                IpAddressTableLayoutPanel.RowCount = rowCount;
+
+                IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+                IpAddressTableLayoutPanel.Controls.Add(label1Serial, 0, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(label2Serial, 1, rowCount);
+                rowCount++;
+                IpAddressTableLayoutPanel.RowCount = rowCount;
+            }
+            else
+            {
+
+                Label label1primary = new Label();
+                label1primary.Name = "label1primary";
+                label1primary.Margin = new Padding(3, 6, 3, 0);
+                label1primary.BackColor = Color.Transparent;
+                label1primary.AutoSize = true;
+
+                label1primary.TextAlign = ContentAlignment.MiddleLeft;
+                label1primary.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label1primary.Text = "Soa Record is not available";
+                IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+                IpAddressTableLayoutPanel.Controls.Add(label1primary, 0, rowCount);
+                rowCount++;
+                IpAddressTableLayoutPanel.RowCount = rowCount;
+
+
+            }
+            loadingLabel.Text = "Fetching SOA Record";
+
+
+        }
+
+        public void DNSMXRecord(MXRecordDetails[] values)
+        {
+            if (this.InvokeRequired)
+            {
+                // MX records take the same path: the array is passed as sender so the handler can
+                // run on the UI thread.
+                Object[] a = { values, EventArgs.Empty };
+                this.BeginInvoke(new EventHandler(DNSMXRecordMonitoringHandler), a);
+
+            }
+        }
+       
+    }
+}

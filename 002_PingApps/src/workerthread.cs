@@ -1,0 +1,206 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.Net;
+using System.Threading;
+using System.Diagnostics;
+using System.Net.NetworkInformation;
+
+namespace PingApps
+{
+    /// <summary>
+    /// Sends a single ping to hostName on each call and passes the results to subscribers through
+    /// sndResult as a Hashtable.
+    /// </summary>
+    class workerthread
+    {
+        private MainForm Frm1;
+        ArrayList roundTripTimeList;
+        ArrayList ttlTimeList;
+        int bufferSize = -1;
+        int pingCount; int badCount = 0;
+        /// <summary>
+        /// The table is created once per instance, and Add throws on duplicate keys, so sendPing
+        /// can only publish its results once per instance.
+        /// </summary>
+        Hashtable h = new Hashtable();
+        public string hostName;
+        public string dnsName;
+        public string hostIpAddress;
+        public string ipAddress;
+        public int gridIndex;        
+        public string givenUserName;
+        public string successHostName;
+        public string failureHostName;
+        public string droppedHostName;
+        private static Thread pingStart;
+        private static int pingInstance = 0;
+        public static int hostcount = 0;
+
+        public delegate void SendResult(Hashtable tbl);
+        public event SendResult sndResult;
+        public delegate void updateStatusBar(string status);
+        public event updateStatusBar SendStatus;
+
+        public void setIndex(int index)
+        {
+            gridIndex = index;
+        }
+
+        public void setgivenUserName(string s)
+        {
+            givenUserName = s;
+        }
+
+        public void setHostName(string h)
+        {
+            hostName = h;
+        }
+
+
+
+        public void setIpAddress(string ip)
+        {
+            hostIpAddress = ip;
+        }
+
+
+
+        public void sendPing()
+        {
+            
+
+            int timeOutMs = 1000;
+            int msgSize = 32;
+
+            byte[] sendData = new byte[msgSize];
+
+            int successCount = 0;
+            int failureCount = 0;
+            int dropCount = 0;
+            int mesgSize = 0;
+            int mesgMin = 0;
+            int mesgMax = 0;
+            long mesgSum = 0;
+            long lmesgMin = 10000;
+            long lmesgMax = -1;
+            int mesgAvg;
+            int ttlMin = 0;
+            int ttlMax = 0;
+            int ttlSum = 0;
+            Ping pingSender = new Ping();
+
+            PingOptions options = null;
+            double d = -1;
+            double d1 = -1;
+            ArrayList lstRoundTripTimes = new ArrayList();
+            ArrayList lstTTL = new ArrayList();
+            ArrayList responseTime = new ArrayList();
+             System.Net.IPHostEntry ua;
+
+            long ttlAvg = 0;
+
+            int ttlAverage = 0;
+            PingReply reply = null;
+           
+                try
+                {
+                    
+                    // Sends 32 zero bytes with a one-second timeout. Passing null options leaves
+                    // the TTL and fragmentation settings at their defaults.
+                    reply = pingSender.Send(this.hostName, timeOutMs, sendData, options);
+                    roundTripTimeList = new ArrayList();
+                    ttlTimeList = new ArrayList();
+
+                    if (reply == null)
+                    {
+                        Debug.WriteLine("rep value :" + reply);
+                        return;
+                    }
+                    if (reply.Status == IPStatus.Success)
+                    {
+
+                        this.dnsName = this.hostName;
+                        this.successHostName = this.hostName;
+                        successCount++;
+                        // pingInstance is static, so every worker shares one counter. The x label
+                        // ("labels") numbers successful replies across all hosts.
+                        d1 = (double)pingInstance;
+                        bool b = reply.RoundtripTime == 0;
+
+                        d = (double)reply.RoundtripTime;
+                        // Round-trip times and TTLs are stored as strings; a failed reply stores
+                        // "0" in both lists.
+                        roundTripTimeList.Add((reply.RoundtripTime).ToString());
+
+                        mesgSum += (long)reply.RoundtripTime;
+
+                        ttlSum += (int)reply.Options.Ttl;
+                        ttlTimeList.Add((reply.Options.Ttl).ToString());
+
+                        if (ipAddress == null)
+                        {
+                            this.ipAddress = reply.Address.ToString();
+
+                        }
+                        if (bufferSize == -1)
+                        {
+                            bufferSize = 32;
+                        }
+
+                        pingInstance++;
+                    }
+                    else
+                    {
+                        failureCount++;
+                        roundTripTimeList.Add("0");
+                        ttlTimeList.Add("0");
+                        if (this.ipAddress == null)
+                        {
+                            this.ipAddress = this.hostName;
+                        }// if
+                        if (bufferSize == -1)
+                        {
+                            bufferSize = 32;
+                        }// if
+                    }// else
+
+                }
+                catch (Exception ex)
+                {
+                    // After an exception the worker waits one second. After more than three
+                    // failures it returns without publishing; otherwise it goes on and publishes
+                    // whatever has been collected.
+                    Thread.Sleep(1000);
+                    badCount++;
+                    if (badCount > 3) return;
+
+                }
+            
+
+            h.Add("RountTripTime", roundTripTimeList);
+
+            h.Add("TTL", ttlTimeList);
+            h.Add("hostName", this.hostName);
+            h.Add("givenUserName", this.givenUserName);
+
+            h.Add("ipAddress", this.ipAddress);
+            h.Add("successCount", successCount.ToString());
+            h.Add("failureCount", failureCount.ToString());
+            h.Add("bufferSize", bufferSize.ToString());
+            // "ttlAverage" receives the TTL sum, which for a single ping equals that reply's TTL.
+            h.Add("ttlAverage", ttlSum.ToString());
+            h.Add("dnsName", this.dnsName);
+            h.Add("hostdata", d);
+            h.Add("labels", d1);
+            h.Add("gridIndex", this.gridIndex);
+            // Invoke throws if no handler is attached, and the handlers run on this thread rather
+            // than the UI thread.
+            sndResult.Invoke(h);
+        }
+    }
+
+
+
+    // class workerthread
+}
