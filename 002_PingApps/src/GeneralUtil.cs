@@ -8,9 +8,6 @@ using System.Diagnostics;
 using System.Net.NetworkInformation;
 using System.Drawing.Printing;
 using System.Xml;
-using chartdir;
-using OpenMail;
-using XMLreport;
 
 namespace PingApps
 {

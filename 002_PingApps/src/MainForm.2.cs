@@ -12,6 +12,54 @@ namespace PingApps
 	public partial class MainForm : System.Windows.Forms.Form
 	{
 
+		private void Ping_Tool_Click(Object sender, EventArgs e)
+			{
+				settingsPanelVisibilty();
+			tabSelectionIndex = 0;
+			killWebResponseThread();
+			pingHeadingLabel.Image = global::PingApps.Properties.Resources.ping_tool_select_20x20;
+			traceDetailsLabel.Image = global::PingApps.Properties.Resources.response_time_20x20;
+			dnsLabelImage.Image = global::PingApps.Properties.Resources.dns_20x20;
+			webResponseLabelImage.Image = global::PingApps.Properties.Resources.trace_route_20x20;
+			pingPanel.Visible = true;
+			this.Controls.SetChildIndex(pingPanel, 0);
+			}
+
+		private void Trace_Route_Click(Object sender, EventArgs e)
+			{
+				settingsPanelVisibilty();
+			tabSelectionIndex = 1;
+			killWebResponseThread();
+			pingHeadingLabel.Image = global::PingApps.Properties.Resources.ping_tool_20x20;
+			traceDetailsLabel.Image = global::PingApps.Properties.Resources.response_time_select_20x20;
+			dnsLabelImage.Image = global::PingApps.Properties.Resources.dns_20x20;
+			webResponseLabelImage.Image = global::PingApps.Properties.Resources.trace_route_20x20;
+			trace_cmb.Text = "";
+			commonTableLayoutPanel.Visible = true;
+			WebResponsePanel.Controls.SetChildIndex(TraceTableLayoutPanel, 0);
+			this.Controls.SetChildIndex(commonTableLayoutPanel, 0);
+			}
+
+		private void Dns_Lookup_Click(Object sender, EventArgs e)
+			{
+				settingsPanelVisibilty();
+			tabSelectionIndex = 2;
+			killWebResponseThread();
+			pingHeadingLabel.Image = global::PingApps.Properties.Resources.ping_tool_20x20;
+			traceDetailsLabel.Image = global::PingApps.Properties.Resources.response_time_20x20;
+			dnsLabelImage.Image = global::PingApps.Properties.Resources.dns_select_20x20;
+			webResponseLabelImage.Image = global::PingApps.Properties.Resources.trace_route_20x20;
+			DnsHostTextBox.Text = "";
+			WebResponseHostLabel.Text = "";
+			TabSelectionLabel.Text = "";
+			DnsLabel.Text = "Host Name :";
+			DnsRecordButton.Text = "Get";
+			commonTableLayoutPanel.Visible = true;
+			WebResponsePanel.Controls.SetChildIndex(DnsPanel, 0);
+			DnsPanel.Controls.SetChildIndex(dnsDetailsPanel, 0);
+			this.Controls.SetChildIndex(commonTableLayoutPanel, 0);
+			}
+
 		private void Web_Response_Click(Object sender, EventArgs e)
 			{
 
@@ -280,17 +328,16 @@ namespace PingApps
 						r = new Rectangle(new Point(branchBounds.X + 20 , branchBounds.Y + 6), new Size(153, 27));
 					}
 
-					// Names over 26 characters are cut to their first 15 plus "..." (18
-					// characters), and the full name goes into the tooltip. Node.Text itself is
-					// overwritten, so any later code reading Text gets the shortened form. The
-					// check also does not fire again on the next paint.
-					if (e.Node.Text.Length > 26)
+					// Names over 26 characters are drawn as their first 15 plus "..." (18
+					// characters), and the full name goes into the tooltip. Node.Text keeps the
+					// full name for the jobs that read it.
+					string hostText = e.Node.Text;
+					if (hostText.Length > 26)
 					{
-						string str = e.Node.Text;
-						e.Node.ToolTipText = str;
-						e.Node.Text = e.Node.Text.Substring(0, 15) + "...";
+						e.Node.ToolTipText = hostText;
+						hostText = hostText.Substring(0, 15) + "...";
 					}
-					gp.DrawString(e.Node.Text, font, 
+					gp.DrawString(hostText, font, 
 					    new SolidBrush(c1),
 						branchBounds.X + 20, branchBounds.Y + 6);
 				}
@@ -497,16 +544,16 @@ namespace PingApps
                 SolidBrush branchBrushNormal = new SolidBrush(Color.FromArgb(255, 255, 255));
                 SolidBrush branchBrushAlter = new SolidBrush(Color.FromArgb(245, 245, 245));
 				Rectangle branchBounds = e.Bounds;
-				if (e.Node.Text.Length > 26)
+				string hostText = e.Node.Text;
+				if (hostText.Length > 26)
 				{
-					string str = e.Node.Text;
-					e.Node.ToolTipText = str;
-					e.Node.Text = e.Node.Text.Substring(0, 15) + "...";
+					e.Node.ToolTipText = hostText;
+					hostText = hostText.Substring(0, 15) + "...";
 				}
 
 				Font hostFont = new Font("Microsoft Sans Serif",8.25f);
 				gp.DrawLine(new Pen(Color.FromArgb(239, 239, 239), 1), new Point(branchBounds.X, branchBounds.Y), new Point(PingTreeView.Width + 2, branchBounds.Y));
-				gp.DrawString(node.Text, hostFont
+				gp.DrawString(hostText, hostFont
 						,
 					new SolidBrush(Color.Black),
 					branchBounds.X + 12, branchBounds.Y + 5);

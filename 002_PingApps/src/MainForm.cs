@@ -9,7 +9,7 @@ using System.IO;
 using System.Threading;
 using ChartDirector;
 using System.Diagnostics;
-using Ping.WebResponse;
+using WebResponse;
 using Ping.DnsUtils;
 using System.Data.OleDb;
 using System.Resources;
@@ -380,6 +380,30 @@ namespace PingApps
         /// </summary>
         private void AddButton_MouseClick(object sender, MouseEventArgs e)
         {
+            if (string.IsNullOrEmpty(AddHostTextBox.Text) || System.Text.RegularExpressions.Regex.IsMatch(AddHostTextBox.Text, "[' ']"))
+            {
+                custommessagebox.ShowBox("\rPlease enter valid Host name");
+                AddHostTextBox.Focus();
+            }
+            else
+            {
+                addHost(AddHostTextBox.Text);
+                AddHostTextBox.Text = "";
+            }
+        }
+
+        ///<summary>
+        ///Adds a host to the ping tree and its grid row, to the host tree of the other tabs and
+        ///to the trace list.
+        /// </summary>
+        private void addHost(string host)
+        {
+            PingTreeView.Nodes[0].Nodes.Add(new TreeNode(host) { Tag = host });
+            PingTreeView.Nodes[0].Expand();
+            treeView1.Nodes[0].Nodes.Add(new TreeNode(host) { Tag = host });
+            treeView1.Nodes[0].Expand();
+            trace_cmb.Items.Add(host);
+            dataGridView1.Rows.Add(host);
         }
 
         ///<summary>
@@ -863,6 +887,305 @@ namespace PingApps
 
             }
         }
-       
+
+        public void DNSMXRecordMonitoringHandler(object sender, EventArgs e)
+        {
+            // The MX lookup gives an empty array on a failed query, or only its placeholder when
+            // no exchanger was readable.
+            MXRecordDetails[] values = (MXRecordDetails[])sender;
+            addDnsRow("MX Record", null, true);
+            if (values == null || values.Length == 0 || values[0].getNameExchange().Length == 0)
+            {
+                addDnsRow("MX Record is not available", null, false);
+            }
+            else
+            {
+                foreach (MXRecordDetails mx in values)
+                {
+                    addDnsRow("MailExchange - " + mx.getNameExchange(), "Preference - " + mx.getPreferences(), false);
+                }
+            }
+            loadingLabel.Text = "Fetching MX Record";
+        }
+
+        public void DNSNSRecord(NameServerRecord[] values)
+        {
+            if (this.InvokeRequired)
+            {
+                Object[] a = { values, EventArgs.Empty };
+                this.BeginInvoke(new EventHandler(DNSNSRecordMonitoringHandler), a);
+            }
+        }
+
+        public void DNSNSRecordMonitoringHandler(object sender, EventArgs e)
+        {
+            NameServerRecord[] values = (NameServerRecord[])sender;
+            addDnsRow("NS Record", null, true);
+            if (values == null || values.Length == 0 || values[0].getHostName().Length == 0)
+            {
+                addDnsRow("NS Record is not available", null, false);
+            }
+            else
+            {
+                foreach (NameServerRecord ns in values)
+                {
+                    addDnsRow(ns.getHostName(), ns.getIpAddress(), false);
+                }
+            }
+            loadingLabel.Text = "Fetching NS Record";
+        }
+
+        public void DNSTXTRecord(TXTRecordDetails[] values)
+        {
+            if (this.InvokeRequired)
+            {
+                Object[] a = { values, EventArgs.Empty };
+                this.BeginInvoke(new EventHandler(DNSTXTRecordMonitoringHandler), a);
+            }
+        }
+
+        public void DNSTXTRecordMonitoringHandler(object sender, EventArgs e)
+        {
+            TXTRecordDetails[] values = (TXTRecordDetails[])sender;
+            addDnsRow("TXT Record", null, true);
+            if (values == null || values.Length == 0 || values[0].getTextValue().Length == 0)
+            {
+                addDnsRow("TXT Record is not available", null, false);
+            }
+            else
+            {
+                foreach (TXTRecordDetails txt in values)
+                {
+                    addDnsRow(txt.getTextValue(), null, false);
+                }
+            }
+            // The TXT records come last, so the lookup is complete: the loading panel gives way
+            // to the records.
+            WebResponsePanel.Controls.SetChildIndex(DnsPanel, 0);
+            DnsPanel.Controls.SetChildIndex(dnsDetailsPanel, 0);
+            dnsDetailsPanel.Visible = true;
+        }
+
+        ///<summary>
+        /// Appends one row of one or two labels after the rows already in the DNS table, styled as
+        /// the SOA rows; a heading row is bold.
+        /// </summary>
+        private void addDnsRow(string text1, string text2, bool heading)
+        {
+            int rowCount = IpAddressTableLayoutPanel.RowCount;
+            IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
+            string[] texts = { text1, text2 };
+            for (int column = 0; column < 2 && texts[column] != null; column++)
+            {
+                Label label = new Label();
+                label.Margin = new Padding(3, 6, 3, 0);
+                label.BackColor = Color.Transparent;
+                label.AutoSize = true;
+                label.TextAlign = ContentAlignment.MiddleLeft;
+                label.ForeColor = Color.Black;
+                label.Font = heading ? new Font("Trebuchet MS", 9F, FontStyle.Bold) : new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                label.Text = texts[column];
+                IpAddressTableLayoutPanel.Controls.Add(label, column, rowCount);
+            }
+            IpAddressTableLayoutPanel.RowCount = rowCount + 1;
+        }
+
+        ///<summary>
+        /// Saves the current tab as a pdf report at the path chosen in the save dialog.
+        /// </summary>
+        private void mainsave_pbbox_Click(object sender, EventArgs e)
+        {
+            Control component = null, component2 = null;
+            string title = WebResponseHostLabel.Text;
+            if (tabSelectionIndex == 0 && dataGridView1.RowCount > 0)
+            {
+                component = roundedBorderPanel4;
+                title = "Ping Data  ";
+                if (graphWinchartViewer.Image != null)
+                    component2 = graphWinchartViewer;
+            }
+            else if (tabSelectionIndex == 1 && tableLayoutPanel1.RowCount > 0 && traceHostName != null)
+            {
+                component = tableLayoutPanel1;
+                title = "Trace Details - " + traceHostName;
+            }
+            else if (tabSelectionIndex == 2 && IpAddressTableLayoutPanel.RowCount > 0)
+            {
+                component = IpAddressTableLayoutPanel;
+            }
+            else if (tabSelectionIndex == 3 && ResponseGraphWinChartViewer.Image != null)
+            {
+                component = ResponseGraphWinChartViewer;
+            }
+
+            if (component == null)
+            {
+                custommessagebox.ShowBox("\rCurrent wizard does not has values....");
+            }
+            else
+            {
+                savePDFFileName("report.pdf", component, title, component2);
+                dataGridView1.Width = 708;
+            }
+        }
+
+        ///<summary>
+        /// Saves the ping graph as a png image at the path chosen in the save dialog.
+        /// </summary>
+        private void saveGraph_pbbox_Click(object sender, EventArgs e)
+        {
+            if (graphWinchartViewer.Image != null)
+                saveFileName("pinggraph.png", graphWinchartViewer);
+        }
+
+        ///<summary>
+        /// Writes a pdf page with the title, the component drawn as an image and component2 below
+        /// it. Returns false when the file could not be written.
+        /// </summary>
+        public bool SaveAsPDF(Control component, string file, string title, Control component2)
+        {
+            try
+            {
+                if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                    PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+                // The ping grid is widened to show all its columns while it is drawn.
+                if (component.Contains(dataGridView1))
+                {
+                    dataGridView1.Width = dataGridView1.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
+                    component = dataGridView1;
+                }
+                PdfDocument document = new PdfDocument();
+                PdfPage page = document.AddPage();
+                XGraphics gfx = XGraphics.FromPdfPage(page);
+                gfx.DrawString(title, new XFont("Arial", 14, XFontStyleEx.Bold), XBrushes.Black, 40, 50);
+                double top = 70;
+                foreach (Control control in new Control[] { component, component2 })
+                {
+                    if (control == null)
+                        continue;
+                    MemoryStream stream = new MemoryStream();
+                    drawControl(control).Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                    stream.Position = 0;
+                    XImage image = XImage.FromStream(stream);
+                    double width = Math.Min(page.Width.Point - 80, image.PointWidth);
+                    double height = image.PointHeight * width / image.PointWidth;
+                    gfx.DrawImage(image, 40, top, width, height);
+                    top += height + 20;
+                }
+                document.Save(file);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine("Exception while saving the pdf :" + ex.Message);
+                return false;
+            }
+        }
+
+        ///<summary>
+        /// Saves the component as a png image at the path.
+        /// </summary>
+        public void SaveAsBitmap(Control component, string path)
+        {
+            drawControl(component).Save(path, System.Drawing.Imaging.ImageFormat.Png);
+        }
+
+        private Bitmap drawControl(Control control)
+        {
+            Bitmap bitmap = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            return bitmap;
+        }
+
+        ///<summary>
+        /// Shows the tip of the day in the window.
+        /// </summary>
+        public void getTipoftheday()
+        {
+            tipLabel.Text = GeneralUtil.gettip();
+        }
+
+        ///<summary>
+        /// Stops the DNS lookup and trace threads that are still running.
+        /// </summary>
+        public void killAllThreads()
+        {
+            foreach (Thread thread in new Thread[] { DnslookupThread, traceThread })
+            {
+                if (thread != null && thread.IsAlive)
+                    thread.Abort();
+            }
+        }
+
+        ///<summary>
+        /// Hides the settings panel unless the pointer is over it.
+        /// </summary>
+        public void settingsPanelVisibilty()
+        {
+            if (!settingsPanel)
+            {
+                panel5.Visible = false;
+                panel5.SendToBack();
+            }
+        }
+
+        private string valuesFile = Path.Combine(Application.StartupPath, "PingValues.txt");
+        private string downloadID = "";
+
+        ///<summary>
+        /// Saves the poll values, the id of this copy and the host list, one "name=value" a line.
+        /// </summary>
+        public void writeValuesToFile()
+        {
+            try
+            {
+                using (StreamWriter writer = new StreamWriter(valuesFile))
+                {
+                    writer.WriteLine("PingPoll=" + PingPollValue);
+                    writer.WriteLine("HttpPoll=" + httpPoll);
+                    if (downloadID.Length > 0)
+                        writer.WriteLine("DownloadID=" + downloadID);
+                    foreach (TreeNode node in PingTreeView.Nodes[0].Nodes)
+                        writer.WriteLine("Host=" + node.Text);
+                }
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine("Exception while writing the values :" + ex.Message);
+            }
+        }
+
+        private void readValuesFromFile()
+        {
+            try
+            {
+                if (!File.Exists(valuesFile))
+                    return;
+                foreach (string line in File.ReadAllLines(valuesFile))
+                {
+                    string[] pair = line.Split(new char[] { '=' }, 2);
+                    if (pair[0] == "Host")
+                        addHost(pair[1]);
+                    else if (pair[0] == "PingPoll")
+                        numericUpDown2.Value = Convert.ToDecimal(pair[1]);
+                    else if (pair[0] == "HttpPoll")
+                        numericUpDown3.Value = Convert.ToDecimal(pair[1]);
+                    else if (pair[0] == "DownloadID")
+                        downloadID = pair[1];
+                }
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine("Exception while reading the values :" + ex.Message);
+            }
+        }
+
+        ///<summary>
+        /// The id of this copy, kept with the program's values; empty when there is none.
+        /// </summary>
+        public string getDownloadID()
+        {
+            return downloadID;
+        }
     }
 }

@@ -11,9 +11,14 @@ namespace PingApps
            
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The splash window stays up while the main window is built.
+            Loading loading = new Loading();
+            loading.Show();
+            loading.Refresh();
             MainForm newf = new MainForm();
             //Getting Tip of the Day
             newf.getTipoftheday();
+            loading.Close();
 
             // A "Global\" mutex is visible across all sessions, so only one copy runs per machine.
             // WaitOne(0) returns at once, and the mutex stays held until Run returns.

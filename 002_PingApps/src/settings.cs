@@ -407,6 +407,7 @@ namespace PingApps
             Set_btn.Size = new System.Drawing.Size(67, 23);
             Set_btn.TabIndex = 41;
             Set_btn.UseVisualStyleBackColor = false;
+            Set_btn.Click += new System.EventHandler(Set_btn_Click);
             // 
             // settings
             // 
@@ -444,6 +445,36 @@ namespace PingApps
         public settings()
         {
             InitializeComponent();
+            sendserver_txtfd.Text = getSavedValue("Server");
+            serverport_txt.Text = getSavedValue("Port");
+            username_txt.Text = getSavedValue("UserName");
+            pw_mtbox.Text = getSavedValue("Password");
+            checkBox1.Checked = sendserver_txtfd.Text.Length > 0;
+        }
+
+        // With "Save" ticked, the SMTP values are kept under the current user's registry key.
+        private const string smtpKey = "Software\\PingApps\\SMTP";
+
+        public static string getSavedValue(string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(smtpKey))
+            {
+                return key == null ? "" : (string)key.GetValue(name, "");
+            }
+        }
+
+        private void Set_btn_Click(object sender, EventArgs e)
+        {
+            if (checkBox1.Checked)
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(smtpKey))
+                {
+                    key.SetValue("Server", sendserver_txtfd.Text);
+                    key.SetValue("Port", serverport_txt.Text);
+                    key.SetValue("UserName", username_txt.Text);
+                    key.SetValue("Password", pw_mtbox.Text);
+                }
+            }
         }
 
         // Logic to move the custom form on mouse drag

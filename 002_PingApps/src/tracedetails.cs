@@ -8,6 +8,7 @@ using System.Diagnostics;
 
 namespace PingApps
 {
+    using Ping = System.Net.NetworkInformation.Ping;
     class tracedetails
     {
         public string hostName;
@@ -53,9 +54,9 @@ namespace PingApps
             {  
                 try
                 {
-                    // The 1 is the timeout in milliseconds, so most hosts will not answer in time;
-                    // the address shown then comes from DNS below.
-                    PingReply reply = ping.Send(hostname, 1, buffer, null);
+                    // A host that does not answer within the timeout gets its address from DNS
+                    // below.
+                    PingReply reply = ping.Send(hostname, timeout, buffer, null);
                     /**
                      * CHECK IF REPLY IS NOT NULL.
                      * ON SUCCESS USE THE REPLY ADDRESS, OTHERWISE RESOLVE THE HOSTNAME.

@@ -8,6 +8,7 @@ using System.Net.NetworkInformation;
 
 namespace PingApps
 {
+    using Ping = System.Net.NetworkInformation.Ping;
     /// <summary>
     /// Sends a single ping to hostName on each call and passes the results to subscribers through
     /// sndResult as a Hashtable.
