@@ -1057,7 +1057,7 @@ namespace PingApps
                 PdfDocument document = new PdfDocument();
                 PdfPage page = document.AddPage();
                 XGraphics gfx = XGraphics.FromPdfPage(page);
-                gfx.DrawString(title, new XFont("Arial", 14, XFontStyleEx.Bold), XBrushes.Black, 40, 50);
+                gfx.DrawString(title, new XFont("Arial", 14, XFontStyleEx.Bold, new XPdfFontOptions(PdfFontEncoding.WinAnsi)), XBrushes.Black, 40, 50);
                 double top = 70;
                 foreach (Control control in new Control[] { component, component2 })
                 {

@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PingApps.Tests
+{
+    public class MainFormTests
+    {
+        [Fact]
+        public void TheMainWindowShowsATipAndReachesEveryTab()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.NewMainForm();
+                Control web = Ui.Get<Control>(form, "WebResponsePanel");
+                Control dns = Ui.Get<Control>(form, "DnsPanel");
+                Assert.NotEqual("", Ui.Get<Label>(form, "tipLabel").Text);
+
+                Ui.Click(Ui.Get<Label>(form, "traceDetailsLabel"));
+                Assert.Same(Ui.Get<Control>(form, "commonTableLayoutPanel"), form.Controls[0]);
+                Assert.Same(Ui.Get<Control>(form, "TraceTableLayoutPanel"), Ui.Front(web));
+
+                Ui.Click(Ui.Get<Label>(form, "dnsLabelImage"));
+                Assert.Same(dns, Ui.Front(web));
+                Assert.Same(Ui.Get<Control>(form, "dnsDetailsPanel"), Ui.Front(dns));
+                Assert.Equal("Get", Ui.Get<Control>(form, "DnsRecordButton").Text);
+
+                Ui.Click(Ui.Get<Label>(form, "webResponseLabelImage"));
+                Assert.Same(Ui.Get<Control>(form, "WebsiteMainTableLayoutPanel"), Ui.Front(dns));
+                Assert.Equal("Start", Ui.Get<Control>(form, "DnsRecordButton").Text);
+                Assert.Equal("WebSite :", Ui.Get<Control>(form, "DnsLabel").Text);
+
+                Ui.Click(Ui.Get<Label>(form, "pingHeadingLabel"));
+                Assert.Same(Ui.Get<Control>(form, "pingPanel"), form.Controls[0]);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void ClosingSavesTheHostsAndPollValuesForTheNextStart()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.NewMainForm();
+                Ui.Get<TextBox>(form, "AddHostTextBox").Text = "localhost";
+                Ui.Click(Ui.Get<Control>(form, "Addbutton"));
+                Ui.Get<NumericUpDown>(form, "numericUpDown2").Value = 30;
+                Ui.Click(Ui.Get<Control>(form, "pollButton"));
+                Ui.Click(Ui.Get<Control>(form, "closebox"));
+
+                MainForm next = new MainForm();
+                Assert.Equal(30, Ui.Get<int>(next, "PingPollValue"));
+                Assert.Equal("localhost", Ui.Get<TreeView>(next, "PingTreeView").Nodes[0].Nodes[0].Text);
+                Assert.Equal(1, Ui.Get<DataGridView>(next, "dataGridView1").RowCount);
+                next.Dispose();
+            });
+        }
+    }
+}

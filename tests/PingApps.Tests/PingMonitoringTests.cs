@@ -1,0 +1,75 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PingApps.Tests
+{
+    public class PingMonitoringTests
+    {
+        static void AddHost(MainForm form, string host)
+        {
+            Ui.Get<TextBox>(form, "AddHostTextBox").Text = host;
+            Ui.Click(Ui.Get<Control>(form, "Addbutton"));
+        }
+
+        [Fact]
+        public void StartPingsEveryHostAndFillsItsRowAndGraph()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.NewMainForm();
+                AddHost(form, "127.0.0.1");
+                AddHost(form, "localhost");
+                DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView1");
+                Ui.Click(Ui.Get<Control>(form, "startbtn"));
+                Assert.True(Ui.WaitFor(() => grid.Rows[0].Cells["successCount"].Value != null && grid.Rows[1].Cells["successCount"].Value != null
+                    && Ui.Get<bool>(form, "graphPlotted")));
+                for (int row = 0; row < 2; row++)
+                {
+                    DataGridViewCellCollection cells = grid.Rows[row].Cells;
+                    Assert.Equal("127.0.0.1", cells["ipAddress"].Value);
+                    Assert.Equal("1", cells["successCount"].Value);
+                    Assert.Equal("0", cells["failureCount"].Value);
+                    Assert.NotNull(cells["roundTripTime"].Value);
+                }
+                Assert.Equal("localhost", grid.Rows[1].Cells["dnsName"].Value);
+
+                // The graph holds a line per host, and the View Graph link slides it in.
+                Assert.Equal(1, ((ArrayList)Ui.Get<Hashtable>(form, "pingGraphData")[0]).Count);
+                Assert.Equal(1, ((ArrayList)Ui.Get<Hashtable>(form, "pingGraphData")[1]).Count);
+                Control graph = Ui.Get<Control>(form, "graphWinchartViewer");
+                Assert.NotNull(((PictureBox)graph).Image);
+                LinkLabel viewGraph = Ui.Get<LinkLabel>(form, "viewGraphTextLabel");
+                Ui.Call(viewGraph, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(viewGraph.Links[0]));
+                Assert.True(Ui.WaitFor(() => form.Controls[0] == Ui.Get<Control>(form, "GraphPanel")));
+                string png = Path.Combine(Path.GetTempPath(), "pinggraph-" + Guid.NewGuid() + ".png");
+                form.SaveAsBitmap(graph, png);
+                Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, new BinaryReader(File.OpenRead(png)).ReadBytes(4));
+                Ui.Click(Ui.Get<Control>(form, "backLabel"));
+                Assert.Same(Ui.Get<Control>(form, "pingPanel"), form.Controls[0]);
+
+                Ui.Click(Ui.Get<Control>(form, "startbtn"));
+                Assert.False(Ui.Get<Timer>(form, "timer1").Enabled);
+                Ui.Click(Ui.Get<Control>(form, "ClearAll"));
+                Assert.Null(((PictureBox)graph).Image);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void AnEmptyOrSpacedHostNameGetsAMessageAndIsNotAdded()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.NewMainForm();
+                Assert.Equal("Please enter valid Host name", Ui.Message(() => AddHost(form, "")));
+                Assert.Equal("Please enter valid Host name", Ui.Message(() => AddHost(form, "my host")));
+                Assert.Empty(Ui.Get<TreeView>(form, "PingTreeView").Nodes[0].Nodes);
+                Assert.Equal("Please add a Host name", Ui.Message(() => Ui.Click(Ui.Get<Control>(form, "startbtn"))));
+                form.Close();
+            });
+        }
+    }
+}
