@@ -57,6 +57,7 @@ namespace PingApps
 			commonTableLayoutPanel.Visible = true;
 			WebResponsePanel.Controls.SetChildIndex(DnsPanel, 0);
 			DnsPanel.Controls.SetChildIndex(dnsDetailsPanel, 0);
+			dnsDetailsPanel.Visible = true;
 			this.Controls.SetChildIndex(commonTableLayoutPanel, 0);
 			}
 
