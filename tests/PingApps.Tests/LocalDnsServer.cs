@@ -61,6 +61,7 @@ namespace PingApps.Tests
         public void Dispose()
         {
             unbound.Kill();
+            unbound.WaitForExit();
         }
     }
 }
