@@ -28,6 +28,10 @@ namespace PingApps
         /// </summary>
         private void panel5_MouseLeave(object sender, EventArgs e)
         {
+            // Moving onto one of the panel's own controls also raises MouseLeave; the pointer
+            // has not left the panel then.
+            if (panel5.ClientRectangle.Contains(panel5.PointToClient(Cursor.Position)))
+                return;
             settingsPanel = false;
             panel5.Visible = false;
             panel5.SendToBack();

@@ -56,5 +56,24 @@ namespace PingApps.Tests
                 next.Dispose();
             });
         }
+
+        [Fact]
+        public void ThePollPanelStaysOpenOverItsOwnControlsAndClosesWhenLeft()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.NewMainForm();
+                Control panel = Ui.Get<Control>(form, "panel5");
+                Ui.Click(Ui.Get<Control>(form, "settings"));
+                Assert.True(panel.Visible);
+                Cursor.Position = panel.PointToScreen(new System.Drawing.Point(200, 30));
+                Ui.Call(panel, "OnMouseLeave", EventArgs.Empty);
+                Assert.True(panel.Visible);
+                Cursor.Position = form.PointToScreen(new System.Drawing.Point(100, 300));
+                Ui.Call(panel, "OnMouseLeave", EventArgs.Empty);
+                Assert.False(panel.Visible);
+                form.Close();
+            });
+        }
     }
 }

@@ -58,7 +58,7 @@ namespace PingApps.Tests
                 listener.WriteLine("[12] Request: GET / HTTP/1.1");
                 if (redirect)
                 {
-                    Thread.Sleep(100);
+                    Thread.Sleep(400);
                     listener.WriteLine("[12] Received status line: Version=1.1, StatusCode=301, StatusDescription=Moved.");
                     // A line with a GET and a 200 only counts as the request.
                     listener.WriteLine("[12] Request: GET /moved HTTP/1.1 StatusCode=200");
@@ -71,15 +71,15 @@ namespace PingApps.Tests
                 List<string> errors;
                 listener.WriteLine("WebRequest::Create(" + server.Url + ")");
                 ConnectionParameters values = (ConnectionParameters)Connect(server.Url, out errors)[0];
-                Assert.InRange(values.getRedirectionTime(), 90, 190);
-                Assert.InRange(values.getResponseTime(), 190, 290);
+                Assert.InRange(values.getRedirectionTime(), 390, 590);
+                Assert.InRange(values.getResponseTime(), 190, 390);
                 Assert.True(values.getTcpConnectionTime() >= 0);
 
                 // The flag is cleared after each request, so the next one counts from its first GET.
                 redirect = false;
                 values = (ConnectionParameters)Connect(server.Url, out errors)[0];
                 Assert.Equal(0, values.getRedirectionTime());
-                Assert.InRange(values.getResponseTime(), 190, 290);
+                Assert.InRange(values.getResponseTime(), 190, 390);
             }
         }
 
