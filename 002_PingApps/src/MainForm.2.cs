@@ -12,43 +12,40 @@ namespace PingApps
 	public partial class MainForm : System.Windows.Forms.Form
 	{
 
-		private void Ping_Tool_Click(Object sender, EventArgs e)
-			{
-				settingsPanelVisibilty();
-			tabSelectionIndex = 0;
+		/// <summary>
+		/// The common start of the Ping, Trace and DNS tabs: the settings panel closes, web
+		/// response polling stops and the tab's image shows it selected.
+		/// </summary>
+		private void selectTab(int tab)
+		{
+			settingsPanelVisibilty();
+			tabSelectionIndex = tab;
 			killWebResponseThread();
-			pingHeadingLabel.Image = global::PingApps.Properties.Resources.ping_tool_select_20x20;
-			traceDetailsLabel.Image = global::PingApps.Properties.Resources.response_time_20x20;
-			dnsLabelImage.Image = global::PingApps.Properties.Resources.dns_20x20;
+			pingHeadingLabel.Image = tab == 0 ? global::PingApps.Properties.Resources.ping_tool_select_20x20 : global::PingApps.Properties.Resources.ping_tool_20x20;
+			traceDetailsLabel.Image = tab == 1 ? global::PingApps.Properties.Resources.response_time_select_20x20 : global::PingApps.Properties.Resources.response_time_20x20;
+			dnsLabelImage.Image = tab == 2 ? global::PingApps.Properties.Resources.dns_select_20x20 : global::PingApps.Properties.Resources.dns_20x20;
 			webResponseLabelImage.Image = global::PingApps.Properties.Resources.trace_route_20x20;
+		}
+
+		private void Ping_Tool_Click(Object sender, EventArgs e)
+		{
+			selectTab(0);
 			pingPanel.Visible = true;
 			this.Controls.SetChildIndex(pingPanel, 0);
-			}
+		}
 
 		private void Trace_Route_Click(Object sender, EventArgs e)
-			{
-				settingsPanelVisibilty();
-			tabSelectionIndex = 1;
-			killWebResponseThread();
-			pingHeadingLabel.Image = global::PingApps.Properties.Resources.ping_tool_20x20;
-			traceDetailsLabel.Image = global::PingApps.Properties.Resources.response_time_select_20x20;
-			dnsLabelImage.Image = global::PingApps.Properties.Resources.dns_20x20;
-			webResponseLabelImage.Image = global::PingApps.Properties.Resources.trace_route_20x20;
+		{
+			selectTab(1);
 			trace_cmb.Text = "";
 			commonTableLayoutPanel.Visible = true;
 			WebResponsePanel.Controls.SetChildIndex(TraceTableLayoutPanel, 0);
 			this.Controls.SetChildIndex(commonTableLayoutPanel, 0);
-			}
+		}
 
 		private void Dns_Lookup_Click(Object sender, EventArgs e)
-			{
-				settingsPanelVisibilty();
-			tabSelectionIndex = 2;
-			killWebResponseThread();
-			pingHeadingLabel.Image = global::PingApps.Properties.Resources.ping_tool_20x20;
-			traceDetailsLabel.Image = global::PingApps.Properties.Resources.response_time_20x20;
-			dnsLabelImage.Image = global::PingApps.Properties.Resources.dns_select_20x20;
-			webResponseLabelImage.Image = global::PingApps.Properties.Resources.trace_route_20x20;
+		{
+			selectTab(2);
 			DnsHostTextBox.Text = "";
 			WebResponseHostLabel.Text = "";
 			TabSelectionLabel.Text = "";
@@ -59,7 +56,7 @@ namespace PingApps
 			DnsPanel.Controls.SetChildIndex(dnsDetailsPanel, 0);
 			dnsDetailsPanel.Visible = true;
 			this.Controls.SetChildIndex(commonTableLayoutPanel, 0);
-			}
+		}
 
 		private void Web_Response_Click(Object sender, EventArgs e)
 			{
