@@ -194,7 +194,9 @@ namespace PingApps
                 if (smtpUser.Length > 0)
                     client.Credentials = new NetworkCredential(smtpUser, smtpPassword);
                 string from = smtpUser.IndexOf("@") != -1 ? smtpUser : "pingtool@" + smtpServer;
+                // Mono's MailMessage.Dispose leaves the attachments' files open; their collection closes them.
                 using (MailMessage mail = new MailMessage(from, to_txt.Text.Trim(), subject_txt.Text, message_txt.Text))
+                using (mail.Attachments)
                 {
                     foreach (string path in attachments_lst.Items)
                         mail.Attachments.Add(new Attachment(path));

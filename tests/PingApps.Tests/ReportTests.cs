@@ -44,10 +44,12 @@ namespace PingApps.Tests
                 string file = form.saveCurrentWizard();
                 Assert.StartsWith(Path.Combine(Application.StartupPath, "pingdata_"), file.Replace('\\', '/'));
                 Assert.Equal(708, Ui.Get<Control>(form, "dataGridView1").Width);
-                PdfDocument pdf = PdfReader.Open(file, PdfDocumentOpenMode.Import);
-                PdfPage page = pdf.Pages[0];
-                Assert.Contains("Ping Data  ", Strings(ContentReader.ReadContent(page)));
-                Assert.Single(page.Resources.Elements.GetDictionary("/XObject").Elements);
+                using (PdfDocument pdf = PdfReader.Open(file, PdfDocumentOpenMode.Import))
+                {
+                    PdfPage page = pdf.Pages[0];
+                    Assert.Contains("Ping Data  ", Strings(ContentReader.ReadContent(page)));
+                    Assert.Single(page.Resources.Elements.GetDictionary("/XObject").Elements);
+                }
 
                 Assert.False(form.SaveAsPDF(Ui.Get<Control>(form, "dataGridView1"), "/nonexistent-folder/report.pdf", "Ping Data", null));
                 form.Close();
