@@ -16,10 +16,33 @@ namespace PingApps.Tests
     static class Ui
     {
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        static string shown;
+        static Exception unhandled;
+        static bool stuck;
 
         static Ui()
         {
-            Thread thread = new Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+            Thread thread = new Thread(() =>
+            {
+                // Every message box is answered while the thread pumps messages, and remembered for
+                // Message; a handler's exception fails the test instead of opening a dialog.
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is custommessagebox)
+                        {
+                            shown = form.Controls[0].Text;
+                            form.Close();
+                            break;
+                        }
+                    }
+                };
+                closer.Start();
+                Application.ThreadException += (s, e) => unhandled = e.Exception;
+                foreach (Action action in work.GetConsumingEnumerable()) action();
+            });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -27,10 +50,25 @@ namespace PingApps.Tests
 
         public static void Run(Action action)
         {
+            if (stuck)
+                throw new Exception("The window thread is still held by an earlier test");
             Exception failure = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            work.Add(() => { try { action(); } catch (Exception ex) { failure = ex; } finally { done.Set(); } });
-            done.WaitOne();
+            work.Add(() =>
+            {
+                shown = null;
+                unhandled = null;
+                try { action(); } catch (Exception ex) { failure = ex; }
+                failure = failure ?? unhandled;
+                if (shown != null)
+                    failure = new Exception("Unexpected message: " + shown, failure);
+                done.Set();
+            });
+            if (!done.WaitOne(TimeSpan.FromMinutes(2)))
+            {
+                stuck = true;
+                throw new TimeoutException("The test did not end within two minutes");
+            }
             if (failure != null)
                 throw new Exception(failure.Message, failure);
         }
@@ -52,24 +90,11 @@ namespace PingApps.Tests
         /// <summary>Runs the action, answers the message box it shows and returns its text.</summary>
         public static string Message(Action action)
         {
-            string text = null;
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is custommessagebox)
-                    {
-                        text = form.Controls[0].Text;
-                        form.Close();
-                        break;
-                    }
-                }
-            };
-            closer.Start();
+            shown = null;
             action();
-            WaitFor(() => text != null, 10);
-            closer.Stop();
+            WaitFor(() => shown != null, 30);
+            string text = shown;
+            shown = null;
             return text;
         }
 
