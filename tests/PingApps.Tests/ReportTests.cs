@@ -96,7 +96,7 @@ namespace PingApps.Tests
                 Ui.Click(smtpSettings.Set_btn);
 
                 MainForm form = FormWithAHost();
-                string message = null;
+                string message = null, report = null;
                 System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += (s, e) =>
                 {
@@ -106,6 +106,7 @@ namespace PingApps.Tests
                     if (message == null)
                         message = Ui.Message(() => Ui.Click(email.send_btn));
                     email.to_txt.Text = "admin@pingapps.test";
+                    report = (string)email.attachments_lst.Items[0];
                     Ui.Click(email.send_btn);
                     answer.Stop();
                 };
@@ -113,6 +114,8 @@ namespace PingApps.Tests
                 Ui.Click(Ui.Get<Control>(form, "email_pbbox"));
                 answer.Stop();
                 Assert.Equal("Please enter the email address", message);
+                // The mailed report is closed again: the next report of the same second replaces it.
+                File.Open(report, FileMode.Open, FileAccess.Write, FileShare.None).Close();
                 form.Close();
             });
             server.Join(10000);
