@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -1051,7 +1052,7 @@ namespace PingApps
                 // The ping grid is widened to show all its columns while it is drawn.
                 if (component.Contains(dataGridView1))
                 {
-                    dataGridView1.Width = dataGridView1.Columns.GetColumnsWidth(DataGridViewElementStates.Visible) + 2;
+                    dataGridView1.Width = dataGridView1.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).Sum(column => column.Width) + 2;
                     component = dataGridView1;
                 }
                 PdfDocument document = new PdfDocument();
@@ -1094,6 +1095,11 @@ namespace PingApps
         {
             Bitmap bitmap = new Bitmap(control.Width, control.Height);
             control.DrawToBitmap(bitmap, new Rectangle(0, 0, control.Width, control.Height));
+            // Mono draws no child controls here: each visible one is drawn at its place, the front one last.
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+                foreach (Control child in control.Controls.Cast<Control>().Reverse().Where(child => child.Visible && child.Width > 0 && child.Height > 0))
+                    using (Bitmap image = drawControl(child))
+                        graphics.DrawImage(image, child.Bounds);
             return bitmap;
         }
 

@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Ping.DnsUtils;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Content;
 using PdfSharp.Pdf.Content.Objects;
@@ -25,6 +26,20 @@ namespace PingApps.Tests
             if (content is COperator)
                 return ((COperator)content).Operands.SelectMany(Strings).ToArray();
             return new string[0];
+        }
+
+        /// <summary>The page's one picture, as the dictionary of its image.</summary>
+        static PdfDictionary Picture(PdfPage page)
+        {
+            PdfDictionary pictures = page.Resources.Elements.GetDictionary("/XObject");
+            return pictures.Elements.GetDictionary(Assert.Single(pictures.Elements.Keys));
+        }
+
+        /// <summary>Whether the report's picture holds dark pixels, such as a table's text.</summary>
+        static bool PictureIsDrawn(string file)
+        {
+            using (PdfDocument pdf = PdfReader.Open(file, PdfDocumentOpenMode.Import))
+                return Picture(pdf.Pages[0]).Stream.UnfilteredValue.Any(value => value < 100);
         }
 
         static MainForm FormWithAHost()
@@ -48,10 +63,33 @@ namespace PingApps.Tests
                 {
                     PdfPage page = pdf.Pages[0];
                     Assert.Contains("Ping Data  ", Strings(ContentReader.ReadContent(page)));
-                    Assert.Single(page.Resources.Elements.GetDictionary("/XObject").Elements);
+                    // The grid is drawn as wide as its visible columns, 157 + 50 + 7 * 100 + 150, and its border.
+                    Assert.Equal(1059, Picture(page).Elements.GetInteger("/Width"));
                 }
 
                 Assert.False(form.SaveAsPDF(Ui.Get<Control>(form, "dataGridView1"), "/nonexistent-folder/report.pdf", "Ping Data", null));
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void TheTraceAndDnsTabsAreSavedWithTheirTablesDrawn()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.NewMainForm();
+                Ui.Click(Ui.Get<Control>(form, "traceDetailsLabel"));
+                Ui.Get<ComboBox>(form, "trace_cmb").Text = "127.0.0.1";
+                Ui.Click(Ui.Get<Control>(form, "Trace_btn"));
+                Assert.True(Ui.WaitFor(() => Ui.Get<TableLayoutPanel>(form, "tableLayoutPanel1").RowCount > 0));
+                Assert.True(PictureIsDrawn(form.saveCurrentWizard()));
+
+                Ui.Click(Ui.Get<Control>(form, "dnsLabelImage"));
+                ARecord record = new ARecord();
+                record.setAddress("127.0.0.1");
+                record.setAHostName("localhost");
+                form.DNSAddressRecordMonitoringHandler(new ARecord[] { record }, EventArgs.Empty);
+                Assert.True(PictureIsDrawn(form.saveCurrentWizard()));
                 form.Close();
             });
         }
