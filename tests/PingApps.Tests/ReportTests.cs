@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -6,6 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Ping.DnsUtils;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Content;
@@ -123,39 +125,56 @@ namespace PingApps.Tests
                 }
             });
             server.Start();
-            Ui.Run(() =>
+            // The SMTP settings saved before the test are put back after it.
+            const string smtpKey = "Software\\PingApps\\SMTP";
+            Dictionary<string, object> saved = null;
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(smtpKey))
+                if (key != null)
+                    saved = key.GetValueNames().ToDictionary(name => name, name => key.GetValue(name));
+            try
             {
-                settings smtpSettings = new settings();
-                smtpSettings.sendserver_txtfd.Text = "127.0.0.1";
-                smtpSettings.serverport_txt.Text = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString();
-                smtpSettings.username_txt.Text = "";
-                smtpSettings.pw_mtbox.Text = "";
-                smtpSettings.checkBox1.Checked = true;
-                Ui.Click(smtpSettings.Set_btn);
-
-                MainForm form = FormWithAHost();
-                string message = null, report = null;
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-                answer.Tick += (s, e) =>
+                Ui.Run(() =>
                 {
-                    pingEmail email = Application.OpenForms.OfType<pingEmail>().FirstOrDefault();
-                    if (email == null)
-                        return;
-                    if (message == null)
-                        message = Ui.Message(() => Ui.Click(email.send_btn));
-                    email.to_txt.Text = "admin@pingapps.test";
-                    report = (string)email.attachments_lst.Items[0];
-                    Ui.Click(email.send_btn);
+                    settings smtpSettings = new settings();
+                    smtpSettings.sendserver_txtfd.Text = "127.0.0.1";
+                    smtpSettings.serverport_txt.Text = ((IPEndPoint)smtp.LocalEndpoint).Port.ToString();
+                    smtpSettings.username_txt.Text = "";
+                    smtpSettings.pw_mtbox.Text = "";
+                    smtpSettings.checkBox1.Checked = true;
+                    Ui.Click(smtpSettings.Set_btn);
+
+                    MainForm form = FormWithAHost();
+                    string message = null, report = null;
+                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                    answer.Tick += (s, e) =>
+                    {
+                        pingEmail email = Application.OpenForms.OfType<pingEmail>().FirstOrDefault();
+                        if (email == null)
+                            return;
+                        if (message == null)
+                            message = Ui.Message(() => Ui.Click(email.send_btn));
+                        email.to_txt.Text = "admin@pingapps.test";
+                        report = (string)email.attachments_lst.Items[0];
+                        Ui.Click(email.send_btn);
+                        answer.Stop();
+                    };
+                    answer.Start();
+                    Ui.Click(Ui.Get<Control>(form, "email_pbbox"));
                     answer.Stop();
-                };
-                answer.Start();
-                Ui.Click(Ui.Get<Control>(form, "email_pbbox"));
-                answer.Stop();
-                Assert.Equal("Please enter the email address", message);
-                // The mailed report is closed again: the next report of the same second replaces it.
-                File.Open(report, FileMode.Open, FileAccess.Write, FileShare.None).Close();
-                form.Close();
-            });
+                    Assert.Equal("Please enter the email address", message);
+                    // The mailed report is closed again: the next report of the same second replaces it.
+                    File.Open(report, FileMode.Open, FileAccess.Write, FileShare.None).Close();
+                    form.Close();
+                });
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(smtpKey, false);
+                if (saved != null)
+                    using (RegistryKey key = Registry.CurrentUser.CreateSubKey(smtpKey))
+                        foreach (KeyValuePair<string, object> value in saved)
+                            key.SetValue(value.Key, value.Value);
+            }
             server.Join(10000);
             smtp.Stop();
             string mail = received.ToString();
