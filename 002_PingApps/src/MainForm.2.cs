@@ -357,9 +357,6 @@ namespace PingApps
 			else
 				{
 
-					// Running lookups are stopped before any new host's details are requested.
-					killAllThreads();
-
 
 			
 					// Selecting the root sends the selection back to the host at index. This fires
@@ -381,6 +378,8 @@ namespace PingApps
 						{
 							return;
 						}
+						// Running lookups are stopped before any new host's details are requested.
+						killAllThreads();
 						treeView1.SelectedNode.BackColor = System.Drawing.Color.Empty;
 						index = treeView1.SelectedNode.Index;
 			

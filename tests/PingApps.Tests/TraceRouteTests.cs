@@ -25,6 +25,29 @@ namespace PingApps.Tests
         }
 
         [Fact]
+        public void ClickingAHostInTheListTracesIt()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.NewMainForm();
+                Ui.Get<TextBox>(form, "AddHostTextBox").Text = "127.0.0.1";
+                Ui.Click(Ui.Get<Control>(form, "Addbutton"));
+                Ui.Click(Ui.Get<Control>(form, "traceDetailsLabel"));
+                TreeView tree = Ui.Get<TreeView>(form, "treeView1");
+                TreeNode node = tree.Nodes[0].Nodes[0];
+                // Mono raises NodeMouseClick before it selects the node, and its own selection then
+                // raises AfterSelect once more for the node that the handler has selected.
+                Ui.Call(form, "treeView1_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 40, node.Bounds.Y + 2));
+                Assert.Same(node, tree.SelectedNode);
+                Ui.Call(form, "treeView1_AfterSelect", tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse));
+                TableLayoutPanel table = Ui.Get<TableLayoutPanel>(form, "tableLayoutPanel1");
+                Assert.True(Ui.WaitFor(() => table.RowCount > 0));
+                Assert.Equal("127.0.0.1", table.GetControlFromPosition(1, 0).Text);
+                form.Close();
+            });
+        }
+
+        [Fact]
         public void AHostThatDoesNotResolveGetsAMessageAndNoRows()
         {
             Ui.Run(() =>
