@@ -43,8 +43,7 @@ namespace PingApps.Tests
             Ui.Run(() =>
             {
                 MainForm form = Ui.NewMainForm();
-                Ui.Get<TextBox>(form, "AddHostTextBox").Text = "localhost";
-                Ui.Click(Ui.Get<Control>(form, "Addbutton"));
+                Ui.AddHost(form, "localhost");
                 Ui.Get<NumericUpDown>(form, "numericUpDown2").Value = 30;
                 Ui.Click(Ui.Get<Control>(form, "pollButton"));
                 Ui.Click(Ui.Get<Control>(form, "closebox"));

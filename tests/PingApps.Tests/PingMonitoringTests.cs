@@ -8,20 +8,14 @@ namespace PingApps.Tests
 {
     public class PingMonitoringTests
     {
-        static void AddHost(MainForm form, string host)
-        {
-            Ui.Get<TextBox>(form, "AddHostTextBox").Text = host;
-            Ui.Click(Ui.Get<Control>(form, "Addbutton"));
-        }
-
         [Fact]
         public void StartPingsEveryHostAndFillsItsRowAndGraph()
         {
             Ui.Run(() =>
             {
                 MainForm form = Ui.NewMainForm();
-                AddHost(form, "127.0.0.1");
-                AddHost(form, "localhost");
+                Ui.AddHost(form, "127.0.0.1");
+                Ui.AddHost(form, "localhost");
                 DataGridView grid = Ui.Get<DataGridView>(form, "dataGridView1");
                 Ui.Click(Ui.Get<Control>(form, "startbtn"));
                 Assert.True(Ui.WaitFor(() => grid.Rows[0].Cells["successCount"].Value != null && grid.Rows[1].Cells["successCount"].Value != null
@@ -64,8 +58,8 @@ namespace PingApps.Tests
             Ui.Run(() =>
             {
                 MainForm form = Ui.NewMainForm();
-                Assert.Equal("Please enter valid Host name", Ui.Message(() => AddHost(form, "")));
-                Assert.Equal("Please enter valid Host name", Ui.Message(() => AddHost(form, "my host")));
+                Assert.Equal("Please enter valid Host name", Ui.Message(() => Ui.AddHost(form, "")));
+                Assert.Equal("Please enter valid Host name", Ui.Message(() => Ui.AddHost(form, "my host")));
                 Assert.Empty(Ui.Get<TreeView>(form, "PingTreeView").Nodes[0].Nodes);
                 Assert.Equal("Please add a Host name", Ui.Message(() => Ui.Click(Ui.Get<Control>(form, "startbtn"))));
                 form.Close();

@@ -47,8 +47,7 @@ namespace PingApps.Tests
         static MainForm FormWithAHost()
         {
             MainForm form = Ui.NewMainForm();
-            Ui.Get<TextBox>(form, "AddHostTextBox").Text = "localhost";
-            Ui.Click(Ui.Get<Control>(form, "Addbutton"));
+            Ui.AddHost(form, "localhost");
             return form;
         }
 

@@ -30,8 +30,7 @@ namespace PingApps.Tests
             Ui.Run(() =>
             {
                 MainForm form = Ui.NewMainForm();
-                Ui.Get<TextBox>(form, "AddHostTextBox").Text = "127.0.0.1";
-                Ui.Click(Ui.Get<Control>(form, "Addbutton"));
+                Ui.AddHost(form, "127.0.0.1");
                 Ui.Click(Ui.Get<Control>(form, "traceDetailsLabel"));
                 TreeView tree = Ui.Get<TreeView>(form, "treeView1");
                 TreeNode node = tree.Nodes[0].Nodes[0];

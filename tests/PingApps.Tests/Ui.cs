@@ -131,6 +131,13 @@ namespace PingApps.Tests
             return form;
         }
 
+        /// <summary>Types a host into the Ping tab's box and clicks the add icon.</summary>
+        public static void AddHost(MainForm form, string host)
+        {
+            Get<TextBox>(form, "AddHostTextBox").Text = host;
+            Click(Get<Control>(form, "Addbutton"));
+        }
+
         /// <summary>The control that a panel shows in front.</summary>
         public static Control Front(Control parent)
         {
