@@ -84,6 +84,13 @@ namespace Ping.DnsUtils
                     // Reads each node through the A-record layout. pNext sits at the start of
                     // every node, so moving to the next node does not depend on the node's type.
                     recARecord = (DnsRecord)Marshal.PtrToStructure(ptr2, typeof(DnsRecord));
+                    // An alias answers with its CNAME nodes ahead of the address nodes; only a
+                    // type 1 node holds an address.
+                    if (recARecord.wType != 1)
+                    {
+                        ptr2 = recARecord.pNext;
+                        continue;
+                    }
                     String address = new IPAddress(recARecord.IpAddress).ToString();
                     try
                     {
@@ -118,7 +125,7 @@ namespace Ping.DnsUtils
             }
             finally
             {
-                DnsRecordListFree(ptr1, 0);
+                DnsRecordListFree(ptr1, DnsFreeRecordList);
             }
             // When every address was filtered out or failed, the untouched placeholder is
             // returned, with error and exception both still "0".
@@ -174,6 +181,13 @@ namespace Ping.DnsUtils
                     // Uses the layout with a single host pointer after the common header, which
                     // matches NS answer data.
                     recNSRecord = (DnsPtr)Marshal.PtrToStructure(ptr2, typeof(DnsPtr));
+                    // The list also holds the answer's additional address records (glue); only a
+                    // type 2 node holds a host name.
+                    if (recNSRecord.wType != 2)
+                    {
+                        ptr2 = recNSRecord.pNext;
+                        continue;
+                    }
                     NameServerRecord nsrd = new NameServerRecord();
                     try
                     {
@@ -206,7 +220,7 @@ namespace Ping.DnsUtils
             }
             finally
             {
-                DnsRecordListFree(ptr1, 0);
+                DnsRecordListFree(ptr1, DnsFreeRecordList);
             }
             if (nsRecord.Count == 0)
             {
@@ -296,7 +310,7 @@ namespace Ping.DnsUtils
             }
             finally
             {
-                DnsRecordListFree(ptr1, 0);
+                DnsRecordListFree(ptr1, DnsFreeRecordList);
             }
             // If no single-string record was readable, the placeholder is returned with the domain
             // as its host name.
@@ -337,8 +351,7 @@ namespace Ping.DnsUtils
                 int num1 = DnsQuery(ref domain, QueryTypes.DNS_TYPE_MX, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref ptr1, 0);
                 if (num1 != 0)
                 {
-                    // On failure the status is stored only on the placeholder, and an empty array
-                    // is returned. Callers must handle zero elements on this path.
+                    // On failure the placeholder carries the status and is returned alone.
                     if (num1 == 9003)
                     {
                         mxvalue.setError("");
@@ -347,6 +360,7 @@ namespace Ping.DnsUtils
                     {
                         mxvalue.setError(num1 + "");
                     }
+                    mxRecord.Add(mxvalue);
                     return (MXRecordDetails[])mxRecord.ToArray(typeof(MXRecordDetails));
                 }
                 ptr2 = ptr1;
@@ -376,7 +390,7 @@ namespace Ping.DnsUtils
             }
             finally
             {
-                DnsRecordListFree(ptr1, 0);
+                DnsRecordListFree(ptr1, DnsFreeRecordList);
             }
             if (mxRecord.Count == 0)
             {
@@ -465,7 +479,7 @@ namespace Ping.DnsUtils
             }
             finally
             {
-                DnsRecordListFree(ptr1, 0);
+                DnsRecordListFree(ptr1, DnsFreeRecordList);
             }
 
             if (mxRecord.Count == 0)
@@ -620,6 +634,9 @@ namespace Ping.DnsUtils
             DNS_QUERY_USE_TCP_ONLY = 2,
             DNS_QUERY_WIRE_ONLY = 256,
         }
+        // Free type 1 frees every record of the list and the strings it points to; 0 frees only
+        // one flat block.
+        private const int DnsFreeRecordList = 1;
         /// <summary>
         /// Frees the list returned by DnsQuery. Every string read from it must be copied before
         /// this call.

@@ -3,7 +3,8 @@
  * It holds the two functions DnsMx imports: DnsQuery_W and DnsRecordListFree.
  * Each query goes on the wire through glibc's resolver (the servers of /etc/resolv.conf);
  * the environment variable PINGAPPS_DNS_SERVER=address[:port] points it at another server.
- * The answer comes back as the record list DnsMx reads, laid out for a 64-bit machine:
+ * The answer comes back as the record list DnsMx reads, laid out for a 64-bit machine, with the
+ * records of the answer section (aliases included) followed by those of the additional section:
  * a 32-byte header (pNext, pName, wType, wDataLength, flags, dwTtl, dwReserved) and the
  * record's data from offset 32. Strings are NUL-ended UTF-8, as Mono's marshaller reads them.
  */
@@ -67,7 +68,7 @@ static void use_configured_server(res_state state)
     state->nscount = 1;
 }
 
-/* Builds one list node for an answer record of the asked type; NULL for a record it can't read. */
+/* Builds one list node for an A, NS, CNAME, MX, SOA or TXT record; NULL for a record it can't read. */
 static dns_record *make_record(ns_msg *message, ns_rr *rr)
 {
     const unsigned char *data = ns_rr_rdata(*rr);
@@ -85,6 +86,7 @@ static dns_record *make_record(ns_msg *message, ns_rr *rr)
             return NULL;
         break;
     case ns_t_ns:
+    case ns_t_cname:
         if (dn_expand(ns_msg_base(*message), ns_msg_end(*message), data, first, sizeof first) < 0)
             return NULL;
         break;
@@ -123,7 +125,7 @@ static dns_record *make_record(ns_msg *message, ns_rr *rr)
     if (type == ns_t_a) {
         memcpy(node + HEADER_SIZE, data, 4);
         ((dns_record *)node)->wDataLength = 4;
-    } else if (type == ns_t_ns) {
+    } else if (type == ns_t_ns || type == ns_t_cname) {
         char *host = copy_string(&free_space, first);
         memcpy(node + HEADER_SIZE, &host, sizeof host);
         ((dns_record *)node)->wDataLength = 8;
@@ -166,7 +168,8 @@ int DnsQuery_W(const char *name, int type, int options, int servers, dns_record 
     unsigned char answer[NS_MAXMSG];
     ns_msg message;
     dns_record **tail;
-    int length, count, index, error;
+    static const ns_sect sections[] = { ns_s_an, ns_s_ar };
+    int length, count, index, error, section;
 
     (void)options; (void)servers; (void)reserved;
     *results = NULL;
@@ -188,14 +191,16 @@ int DnsQuery_W(const char *name, int type, int options, int servers, dns_record 
         return DNS_ERROR_RCODE_SERVER_FAILURE;
 
     tail = results;
-    count = ns_msg_count(message, ns_s_an);
-    for (index = 0; index < count; index++) {
-        ns_rr rr;
-        if (ns_parserr(&message, ns_s_an, index, &rr) < 0 || ns_rr_type(rr) != type)
-            continue;
-        *tail = make_record(&message, &rr);
-        if (*tail != NULL)
-            tail = &(*tail)->pNext;
+    for (section = 0; section < 2; section++) {
+        count = ns_msg_count(message, sections[section]);
+        for (index = 0; index < count; index++) {
+            ns_rr rr;
+            if (ns_parserr(&message, sections[section], index, &rr) < 0)
+                continue;
+            *tail = make_record(&message, &rr);
+            if (*tail != NULL)
+                tail = &(*tail)->pNext;
+        }
     }
     return *results == NULL ? DNS_INFO_NO_RECORDS : 0;
 }

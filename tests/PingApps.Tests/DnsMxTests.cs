@@ -24,6 +24,13 @@ namespace PingApps.Tests
             Assert.Single(txt);
             Assert.Equal("v=spf1 -all", txt[0].getTextValue());
             Assert.Equal("0", txt[0].getError());
+
+            // An alias answers with its CNAME ahead of the address, a name server with its
+            // address record beside it.
+            Assert.Equal("127.0.0.1", Assert.Single(DnsMx.GetARecords("alias.localhost")).getAddress());
+            ns = DnsMx.GetNameServerRecords("localhost");
+            Assert.Equal("localhost", Assert.Single(ns).getHostName());
+            Assert.Equal("127.0.0.1", ns[0].getIpAddress());
         }
 
         [Fact]

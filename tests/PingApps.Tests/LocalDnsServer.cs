@@ -7,8 +7,9 @@ using System.Threading;
 namespace PingApps.Tests
 {
     /// <summary>
-    /// Unbound on 127.0.0.1 serving the zone pingapps.test, and the dnsapi stand-in pointed at it.
-    /// Its names resolve through /etc/hosts where DnsMx looks a name or address up itself.
+    /// Unbound on 127.0.0.1 serving the zone pingapps.test, and the zone localhost with an alias and
+    /// the name server's address record, and the dnsapi stand-in pointed at it. Its names resolve
+    /// through /etc/hosts where DnsMx looks a name or address up itself.
     /// </summary>
     public class LocalDnsServer : IDisposable
     {
@@ -20,6 +21,13 @@ namespace PingApps.Tests
             string folder = Path.Combine(Path.GetTempPath(), "pingapps-dns-" + Process.GetCurrentProcess().Id);
             Directory.CreateDirectory(folder);
             string config = Path.Combine(folder, "unbound.conf");
+            string zone = Path.Combine(folder, "localhost.zone");
+            File.WriteAllText(zone, string.Join("\n",
+                "localhost. 3600 IN SOA localhost. admin.localhost. 1 7200 3600 1209600 300",
+                "localhost. 3600 IN NS localhost.",
+                "localhost. 3600 IN A 127.0.0.1",
+                "alias.localhost. 3600 IN CNAME localhost.",
+                ""));
             File.WriteAllText(config, string.Join("\n",
                 "server:",
                 "  interface: 127.0.0.1",
@@ -38,6 +46,10 @@ namespace PingApps.Tests
                 "  local-data: \"pingapps.test. 3600 IN MX 10 mail.pingapps.test.\"",
                 "  local-data: 'pingapps.test. 3600 IN TXT \"v=spf1 -all\"'",
                 "  local-data: \"www.pingapps.test. 3600 IN A 127.0.0.1\"",
+                "  local-zone: \"localhost.\" nodefault",
+                "auth-zone:",
+                "  name: \"localhost.\"",
+                "  zonefile: \"" + zone + "\"",
                 "remote-control:",
                 "  control-enable: no",
                 ""));
