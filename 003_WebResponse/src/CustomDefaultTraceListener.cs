@@ -36,10 +36,10 @@ namespace WebResponse
             {
                 PerformanceMetrics.tcpConnectionTime = DateTime.Now;
             }
-            else if (message.IndexOf("StatusCode=301") != -1)
+            else if (message.IndexOf("StatusCode=301") != -1 || message.IndexOf("StatusCode=302") != -1 || message.IndexOf("StatusCode=303") != -1 || message.IndexOf("StatusCode=307") != -1)
             {
-                // After a 301, the next GET is taken as the redirected request rather than the
-                // first one.
+                // After a redirect (301, 302, 303 or 307), the next GET is taken as the redirected
+                // request rather than the first one.
                 PerformanceMetrics.redirectionFlag = true;
             }
             else if (message.IndexOf("Request: GET") != -1 && message.IndexOf("HTTP/1.1") != -1)

@@ -130,6 +130,8 @@ namespace WebResponse
                 }
                 else
                 {
+                    // Any other status is closed as well, so its connection goes back to the pool.
+                    response.Close();
                     printException("Not receive response " + website);
                     values.setStatus(0);
                     PerformanceMetrics.redirectionFlag = false;

@@ -46,10 +46,25 @@ namespace PingApps.Tests
             string closed = "http://127.0.0.1:" + LocalHttpServer.FreePort() + "/";
             Assert.Empty(Connect(closed, out errors));
             Assert.Contains(closed, Assert.Single(errors));
+
+            // Another success status is reported as no response, and its connection is freed for
+            // the next request.
+            using (LocalHttpServer server = new LocalHttpServer(context => LocalHttpServer.Answer(context, 202)))
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.Equal(0, ((ConnectionParameters)Assert.Single(Connect(server.Url, out errors))).getStatus());
+                    Assert.StartsWith("Not receive response", Assert.Single(errors));
+                }
+            }
         }
 
-        [Fact]
-        public void TheTraceLinesGiveTheRedirectionAndResponseTimes()
+        [Theory]
+        [InlineData(301)]
+        [InlineData(302)]
+        [InlineData(303)]
+        [InlineData(307)]
+        public void TheTraceLinesGiveTheRedirectionAndResponseTimes(int redirectStatus)
         {
             TraceListener listener = (TraceListener)Activator.CreateInstance(typeof(Metrics).Assembly.GetType("WebResponse.CustomDefaultTraceListener"), true);
             bool redirect = true;
@@ -59,7 +74,7 @@ namespace PingApps.Tests
                 if (redirect)
                 {
                     Thread.Sleep(400);
-                    listener.WriteLine("[12] Received status line: Version=1.1, StatusCode=301, StatusDescription=Moved.");
+                    listener.WriteLine("[12] Received status line: Version=1.1, StatusCode=" + redirectStatus + ", StatusDescription=Moved.");
                     // A line with a GET and a 200 only counts as the request.
                     listener.WriteLine("[12] Request: GET /moved HTTP/1.1 StatusCode=200");
                 }
