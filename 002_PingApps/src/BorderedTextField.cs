@@ -71,9 +71,10 @@ namespace PingApps
             Rectangle rect = new Rectangle(this.ClientRectangle.X + 1, this.ClientRectangle.Y + 1, this.ClientRectangle.Width - 3, this.ClientRectangle.Height - 3);
             // Here the brush spans the same rectangle as the fill, so both colors reach their full
             // value at the top and bottom edges of the border.
-            LinearGradientBrush gb_colorA = new LinearGradientBrush(rect, _NormalColorA, _NormalColorB, LinearGradientMode.Vertical);
-            e.Graphics.FillRectangle(gb_colorA, rect);
-            e.Graphics.DrawRectangle(new Pen(_NormalBorderColor, 1), rect);
+            using (LinearGradientBrush gb_colorA = new LinearGradientBrush(rect, _NormalColorA, _NormalColorB, LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(gb_colorA, rect);
+            using (Pen borderPen = new Pen(_NormalBorderColor, 1))
+                e.Graphics.DrawRectangle(borderPen, rect);
         }
         #endregion
         #region IDisposable Implementation

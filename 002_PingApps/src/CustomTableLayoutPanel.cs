@@ -97,8 +97,8 @@ namespace PingApps
             base.OnPaintBackground(e);
             Graphics g = e.Graphics;
             Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-            LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), topColor, bottomColor, mode);//创建背景色
-            g.FillRectangle(brush, rect);
+            using (LinearGradientBrush brush = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), topColor, bottomColor, mode))//创建背景色
+                g.FillRectangle(brush, rect);
         }
 
 

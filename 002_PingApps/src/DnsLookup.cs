@@ -36,8 +36,10 @@ namespace PingApps
                 }
                 else
                 {
+                    // A name that only begins with "http", such as "httpbin.org", has no "//" and
+                    // is kept whole.
                     int pos = hostname.LastIndexOf("//");
-                    websiteName = hostname.Substring(pos + 2);
+                    websiteName = pos == -1 ? hostname : hostname.Substring(pos + 2);
                 }
             }
             else

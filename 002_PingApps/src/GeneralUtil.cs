@@ -24,19 +24,21 @@ namespace PingApps
 
             try
             {
-                XmlTextReader xmlReader = new XmlTextReader("..\\help\\tipconf.xml");
-
-                xmlReader.MoveToContent();
-
-                while (xmlReader.Read())
+                // The reader is closed on every path, so the rewrite below can replace the file.
+                using (XmlTextReader xmlReader = new XmlTextReader("..\\help\\tipconf.xml"))
                 {
-                    if (xmlReader.Name == "tipNumber")
+                    xmlReader.MoveToContent();
+
+                    while (xmlReader.Read())
                     {
-                        String s = xmlReader.ReadElementString();
-                        number = Convert.ToInt32(s);
+                        if (xmlReader.Name == "tipNumber")
+                        {
+                            String s = xmlReader.ReadElementString();
+                            number = Convert.ToInt32(s);
+                        }
                     }
+                    xmlReader.Close();
                 }
-                xmlReader.Close();
 
 
             }
@@ -195,10 +197,11 @@ namespace PingApps
                 if (String.Compare(oldst, newst, true) != 0)
                 {
                     String sources = "..\\help\\sds.sdf";
-                    // Opening the writer empties the file right away, so a download that fails
-                    // part-way leaves a shortened tip file. Each tip is written on its own line so
-                    // gettip can pick one by line index.
-                    StreamWriter newer = new StreamWriter(sources);
+                    // The tips are gathered first and the file is written only once the whole
+                    // download has been read, so a download that fails part-way leaves the file as
+                    // it was. Each tip is written on its own line so gettip can pick one by line
+                    // index.
+                    StringWriter newer = new StringWriter();
 
                     XmlTextReader freePingTool1 = new XmlTextReader("http://www.welrerel.com/free-ping-tool/free-ping-tool-tips.xml");
                     freePingTool1.DtdProcessing = DtdProcessing.Ignore;
@@ -218,7 +221,7 @@ namespace PingApps
                         }
 
                     }
-                    newer.Close();
+                    File.WriteAllText(sources, newer.ToString());
                     freePingTool1.Close();
 
                 }

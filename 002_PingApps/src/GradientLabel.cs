@@ -80,6 +80,7 @@ namespace PingApps
 
                 //now we just paint the range that we've specified 
                 g.FillRectangle(lgBrush, fillRect);
+                lgBrush.Dispose();
             }
         }
 

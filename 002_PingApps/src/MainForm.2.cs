@@ -143,7 +143,8 @@ namespace PingApps
 		/// <summary>
 		/// Each tick grows GraphPanel upward by 50 pixels: the height rises by 50 while the top
 		/// edge moves up by 50, so the bottom edge stays put. The timer that drives it is created
-		/// in the view-graph handlers with AutoReset off and a 1 ms interval.
+		/// in the view-graph handlers with AutoReset off and a 1 ms interval, and raises Elapsed on
+		/// the window's thread.
 		/// </summary>
 		private void onAnimationEvent(object source, System.Timers.ElapsedEventArgs e)
 			{
@@ -198,9 +199,9 @@ namespace PingApps
 
 		private void viewGraphLabel_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
 		{
-			// The label stays disabled while the animation runs and is re-enabled only in the
-			// final step of onAnimationEvent. This keeps a second click from starting another
-			// timer.
+			// The label stays disabled while the animation runs and is re-enabled in the final
+			// step of onAnimationEvent, or at once when there is no graph to show. This keeps a
+			// second click from starting another timer.
 			viewGraphTextLabel.Enabled = false;
 			if(graphPlotted)
 				{
@@ -208,9 +209,11 @@ namespace PingApps
 					// 5 stop both apply to this run.
 					count = 0;
 				te = new System.Timers.Timer();
+				te.SynchronizingObject = this;
 				// 376 matches the final GraphPanel height, and the animation counts down from it.
 				location_height = 376;
 				original_height = 376;
+				size_height = 0;
 				te.Elapsed += new System.Timers.ElapsedEventHandler(this.onAnimationEvent);
 				te.AutoReset = false;
 
@@ -222,6 +225,7 @@ namespace PingApps
 					// The graph can be opened only after graphPlotted is set, and otherwise the
 					// user is prompted to start pinging first.
 					custommessagebox.ShowBox("Ping started for all host then click view Graph ");
+					viewGraphTextLabel.Enabled = true;
 
 				}
 		}
@@ -303,9 +307,11 @@ namespace PingApps
 						LinearGradientMode.Vertical);
                     e.Graphics.FillRectangle(branchBrush, rootBounds.X,
 						rootBounds.Y, treeView1.Width + 5, 26);
-					gp.DrawLine(new Pen(Color.FromArgb(230, 230, 230),1), new Point(0,26), new Point(treeviewPanel.Width+ 2,26));
+					branchBrush.Dispose();
+					using (Pen linePen = new Pen(Color.FromArgb(230, 230, 230),1))
+						gp.DrawLine(linePen, new Point(0,26), new Point(treeviewPanel.Width+ 2,26));
 					gp.DrawString(e.Node.Text, e.Node.TreeView.Font,
-						new SolidBrush(Color.Black),
+						Brushes.Black,
 						rootBounds.X, rootBounds.Y + 6);
 				}
 				else
@@ -335,9 +341,11 @@ namespace PingApps
 						e.Node.ToolTipText = hostText;
 						hostText = hostText.Substring(0, 15) + "...";
 					}
-					gp.DrawString(hostText, font, 
-					    new SolidBrush(c1),
-						branchBounds.X + 20, branchBounds.Y + 6);
+					using (SolidBrush textBrush = new SolidBrush(c1))
+						gp.DrawString(hostText, font, 
+						    textBrush,
+							branchBounds.X + 20, branchBounds.Y + 6);
+					font.Dispose();
 				}
 
 
@@ -549,11 +557,13 @@ namespace PingApps
 				}
 
 				Font hostFont = new Font("Microsoft Sans Serif",8.25f);
-				gp.DrawLine(new Pen(Color.FromArgb(239, 239, 239), 1), new Point(branchBounds.X, branchBounds.Y), new Point(PingTreeView.Width + 2, branchBounds.Y));
+				using (Pen linePen = new Pen(Color.FromArgb(239, 239, 239), 1))
+					gp.DrawLine(linePen, new Point(branchBounds.X, branchBounds.Y), new Point(PingTreeView.Width + 2, branchBounds.Y));
 				gp.DrawString(hostText, hostFont
 						,
-					new SolidBrush(Color.Black),
+					Brushes.Black,
 					branchBounds.X + 12, branchBounds.Y + 5);
+				hostFont.Dispose();
 			}
 			else
 			{
@@ -567,10 +577,12 @@ namespace PingApps
 					LinearGradientMode.Vertical);
                 e.Graphics.FillRectangle((branchBrush), rootBounds.X,
                     rootBounds.Y, PingTreeView.Width+5, 25);
+				branchBrush.Dispose();
                 
 				gp.DrawString("HostName", font, 
-						new SolidBrush(Color.Black),
+						Brushes.Black,
 					rootBounds.X+2, rootBounds.Y + 4);
+				font.Dispose();
                 
 				// The refresh icon sits 130 px into the root row and is 20 px wide.
 				// PingTreeView_MouseClick hit-tests the range 130 to 151 to match, so keep the two
@@ -640,8 +652,10 @@ namespace PingApps
 		{
 			count=0;
 				te = new System.Timers.Timer();
+				te.SynchronizingObject = this;
 				location_height = GraphPanel.Height;
 				original_height = GraphPanel.Height;
+				size_height = 0;
 				te.Elapsed += new System.Timers.ElapsedEventHandler(this.onAnimationEvent);
 				te.AutoReset = false;
 
@@ -685,8 +699,14 @@ namespace PingApps
 
 		private void communityLabel_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("https://community.pingvendor.example/?plink=ping");
-
+			try
+			{
+				System.Diagnostics.Process.Start("https://community.pingvendor.example/?plink=ping");
+			}
+			catch(System.ComponentModel.Win32Exception)
+			{
+				custommessagebox.ShowBox("Error in launching the browser");
+			}
 		}
 
 		private void IpAddressTableLayoutPanel_CellPaint(object sender, TableLayoutCellPaintEventArgs e)
@@ -845,8 +865,8 @@ namespace PingApps
 		{
 			if (e.Button == MouseButtons.Left)
 			{
-				// Clicks between x 130 and 151 land on the refresh icon drawn in the root row.
-				if (e.Location.X > 130 && e.Location.X < 151)
+				// Clicks between x 130 and 151 of the root row land on the refresh icon drawn there.
+				if (e.Location.X > 130 && e.Location.X < 151 && e.Location.Y < PingTreeView.Nodes[0].Bounds.Bottom)
 				{
 					if(timer1.Enabled)
 					{

@@ -277,6 +277,7 @@ namespace PingApps
                 result = prompt.ShowDialog();
 
             }
+            prompt.Dispose();
         }
 
         public void invokeEmail()
@@ -284,6 +285,7 @@ namespace PingApps
             pingEmail prompt = new pingEmail();
             DialogResult result = DialogResult.None;
             result = prompt.ShowDialog();
+            prompt.Dispose();
         }
 
         ///<summary>Closes the mainform and the thread associated if present.
@@ -571,6 +573,9 @@ namespace PingApps
             dnsDetailsPanel.Visible = false;
 
              IpAddressTableLayoutPanel.RowStyles.Clear();
+            // The earlier host's labels are disposed, which also takes them out of the table.
+            while (IpAddressTableLayoutPanel.Controls.Count > 0)
+                IpAddressTableLayoutPanel.Controls[0].Dispose();
               IpAddressTableLayoutPanel.Controls.Clear();
               dnsDetailsPanel.VerticalScroll.Value = 0;
               IpAddressTableLayoutPanel.RowCount = 0;
@@ -667,6 +672,8 @@ namespace PingApps
             // The A record handler rebuilds the table from empty, while the SOA handler appends
             // after the current RowCount. This relies on the A records arriving first.
             IpAddressTableLayoutPanel.RowStyles.Clear();
+            while (IpAddressTableLayoutPanel.Controls.Count > 0)
+                IpAddressTableLayoutPanel.Controls[0].Dispose();
             IpAddressTableLayoutPanel.Controls.Clear();
             IpAddressTableLayoutPanel.RowCount = 0;
             IpAddressTableLayoutPanel.ColumnCount = 2;
@@ -891,8 +898,8 @@ namespace PingApps
 
         public void DNSMXRecordMonitoringHandler(object sender, EventArgs e)
         {
-            // The MX lookup gives an empty array on a failed query, or only its placeholder when
-            // no exchanger was readable.
+            // The MX lookup gives only its placeholder when the query failed or no exchanger was
+            // readable.
             MXRecordDetails[] values = (MXRecordDetails[])sender;
             addDnsRow("MX Record", null, true);
             if (values == null || values.Length == 0 || values[0].getNameExchange().Length == 0)

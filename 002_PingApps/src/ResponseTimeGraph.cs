@@ -39,7 +39,8 @@ namespace PingApps
 
             // Create a XYChart object of size 550 x 300 pixels
             XYChart c = new XYChart(550, 300, 0xffffff, 0xfffffff, 0);
-            c.setPlotArea(55, 15, 530, 235, 0xffffff, -1, -0x1000000, 0xffffff);
+            // The plot area ends at x 525, inside the 550 pixels, so the last sample and its label show.
+            c.setPlotArea(55, 15, 470, 235, 0xffffff, -1, -0x1000000, 0xffffff);
           
             // Create a legend below the plot area, using 8pt Microsoft Sans Serif font
             LegendBox b = c.addLegend(75, 275, false, "Microsoft Sans Serif", 8);

@@ -293,9 +293,13 @@ namespace PingApps
                 // stops are measured against the full Width and Height.
                 LinearGradientBrush gb_colorA = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), topColor, bottomColor, gradientMode);
                 e.Graphics.FillRectangle(gb_colorA, rect);
+                gb_colorA.Dispose();
 
-                e.Graphics.DrawRectangle(new Pen(_NormalBorderColor, 1), rect);
+                using (Pen borderPen = new Pen(_NormalBorderColor, 1))
+                    e.Graphics.DrawRectangle(borderPen, rect);
             }
+            gp.Dispose();
+            pen.Dispose();
                       
                
          

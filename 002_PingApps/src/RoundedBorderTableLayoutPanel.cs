@@ -187,7 +187,10 @@ namespace PingApps
                 LinearGradientBrush lgBrush = new LinearGradientBrush(new Rectangle(0, 0, this.Width, this.Height), topColor, bottomColor, gradientMode);
 
                 g.FillRectangle(lgBrush, fillRect);
+                lgBrush.Dispose();
             }
+            path.Dispose();
+            blackPen.Dispose();
 
         }
 

@@ -160,6 +160,9 @@ namespace PingApps
             roundedBorderPanel1.TopLeftRound = true;
             roundedBorderPanel1.TopRightCircleRadius = 10;
             roundedBorderPanel1.TopRightRound = true;
+            roundedBorderPanel1.MouseDown += new System.Windows.Forms.MouseEventHandler(FormMouseDown);
+            roundedBorderPanel1.MouseMove += new System.Windows.Forms.MouseEventHandler(FormMouseMove);
+            roundedBorderPanel1.MouseUp += new System.Windows.Forms.MouseEventHandler(FormMouseUp);
             // 
             // panel2
             // 
@@ -369,6 +372,7 @@ namespace PingApps
             pictureBox2.Size = new System.Drawing.Size(9, 10);
             pictureBox2.TabIndex = 39;
             pictureBox2.TabStop = false;
+            pictureBox2.Click += new System.EventHandler(closebox_Click);
             // 
             // pictureBox1
             // 
@@ -378,6 +382,9 @@ namespace PingApps
             pictureBox1.Size = new System.Drawing.Size(355, 22);
             pictureBox1.TabIndex = 38;
             pictureBox1.TabStop = false;
+            pictureBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(FormMouseDown);
+            pictureBox1.MouseMove += new System.Windows.Forms.MouseEventHandler(FormMouseMove);
+            pictureBox1.MouseUp += new System.Windows.Forms.MouseEventHandler(FormMouseUp);
             // 
             // Cancel_btn
             // 
@@ -551,7 +558,8 @@ namespace PingApps
                 int selectedOption = TrackPopupMenu(hWnd, trackPopupFlags, Left + me.X, Top + me.Y, 0, Handle, IntPtr.Zero);
                 // Keep only the low word, which holds the command ID.
                 selectedOption = selectedOption & 0xFFFF;
-                PostMessage(Handle, selectedOption, IntPtr.Zero, IntPtr.Zero);
+                // 0x0112 is WM_SYSCOMMAND, which carries the chosen command in wParam.
+                PostMessage(Handle, 0x0112, (IntPtr)selectedOption, IntPtr.Zero);
                 switch (selectedOption)
                 {
                     // These are the standard close, maximize, minimize and restore commands.
@@ -603,13 +611,21 @@ namespace PingApps
             gp.AddArc(w - 30, 0, 30, 30, 0, -90);
             gp.AddLine(new Point(30, 0), new Point(w - 30, 0));
             gp.CloseFigure();
+            Region oldRegion = this.Region;
             this.Region = new Region(gp);
+            if (oldRegion != null)
+                oldRegion.Dispose();
+            gp.Dispose();
+            redPen.Dispose();
 
             // The fixed 250 and 350 match the 360x258 size set in InitializeComponent, so they
             // must change with it.
-            g.FillRectangle(new SolidBrush(Color.FromArgb(102, 110, 133)), new Rectangle(0, 250, w, 15));
-            g.FillRectangle(new SolidBrush(Color.FromArgb(102, 110, 133)), new Rectangle(0, 1, 20, h));
-            g.FillRectangle(new SolidBrush(Color.FromArgb(102, 110, 133)), new Rectangle(350, 0, 10, h));
+            using (SolidBrush frameBrush = new SolidBrush(Color.FromArgb(102, 110, 133)))
+            {
+                g.FillRectangle(frameBrush, new Rectangle(0, 250, w, 15));
+                g.FillRectangle(frameBrush, new Rectangle(0, 1, 20, h));
+                g.FillRectangle(frameBrush, new Rectangle(350, 0, 10, h));
+            }
             
         }
 

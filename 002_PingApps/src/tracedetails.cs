@@ -63,9 +63,10 @@ namespace PingApps
                      * */
                     if (reply != null)
                     {
-                        // Only the first character is checked, so a name such as "8ball.net"
-                        // counts as an address and is shown as typed.
-                        bool isIpAddress = IsNumeric(hostname);
+                        // Only an address as typed is shown as typed; a name such as "8ball.net"
+                        // shows the address that answered.
+                        IPAddress typedAddress;
+                        bool isIpAddress = IPAddress.TryParse(hostname, out typedAddress);
 
                         if (reply.Status == IPStatus.Success)
                         {
@@ -113,6 +114,7 @@ namespace PingApps
                 index++;
             }
 
+            ping.Dispose();
             //call the method defined in the Form
             reachableResponse.Invoke(reachableHostName);
 
@@ -182,6 +184,7 @@ namespace PingApps
                 parameters[1] = isHostReachable;
                 PResponse.Invoke(parameters);
             }
+            ping.Dispose();
         }
         /**
          * METHOD TO STORE TRACE(tracert) IN ITSELF HASHTABLE AND THEN ADD IT INTO ARRAYLIST
@@ -297,8 +300,10 @@ namespace PingApps
                 // Any failure mid-trace drops the whole result and no event is raised, so the
                 // screen gets nothing for this host.
                 stopWatch.Stop();
+                ping.Dispose();
                 return;
             }
+            ping.Dispose();
             traceDs.Invoke(traceArrayList);
         }
     }

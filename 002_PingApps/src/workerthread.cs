@@ -136,8 +136,12 @@ namespace PingApps
 
                         mesgSum += (long)reply.RoundtripTime;
 
-                        ttlSum += (int)reply.Options.Ttl;
-                        ttlTimeList.Add((reply.Options.Ttl).ToString());
+                        // A reply without options, such as an IPv6 one, carries no TTL.
+                        if (reply.Options != null)
+                        {
+                            ttlSum += (int)reply.Options.Ttl;
+                            ttlTimeList.Add((reply.Options.Ttl).ToString());
+                        }
 
                         if (ipAddress == null)
                         {
@@ -171,11 +175,16 @@ namespace PingApps
                 {
                     // After an exception the worker waits one second. After more than three
                     // failures it returns without publishing; otherwise it goes on and publishes
-                    // whatever has been collected.
+                    // the ping as a failed one.
                     Thread.Sleep(1000);
+                    failureCount++;
                     badCount++;
                     if (badCount > 3) return;
 
+                }
+                finally
+                {
+                    pingSender.Dispose();
                 }
             
 

@@ -74,5 +74,23 @@ namespace PingApps.Tests
                 form.Close();
             });
         }
+
+        [Fact]
+        public void TheSmtpSettingsDialogFollowsADragOnItsTitle()
+        {
+            Ui.Run(() =>
+            {
+                settings dialog = new settings();
+                dialog.Show();
+                Control title = Ui.Get<Control>(dialog, "pictureBox1");
+                int left = dialog.Left, top = dialog.Top;
+                Ui.Call(title, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 40, 10, 0));
+                Ui.Call(title, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 45, 8, 0));
+                Ui.Call(title, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 45, 8, 0));
+                Assert.Equal(left + 5, dialog.Left);
+                Assert.Equal(top - 2, dialog.Top);
+                dialog.Close();
+            });
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,6 +30,8 @@ namespace PingApps.Tests
                     PictureBox chart = Ui.Get<PictureBox>(form, "ResponseGraphWinChartViewer");
                     Assert.NotNull(chart.Image);
                     Assert.True(chart.Visible);
+                    // The plot area and its x axis end inside the picture, leaving its right edge blank.
+                    Assert.Equal(Color.White.ToArgb(), ((Bitmap)chart.Image).GetPixel(chart.Image.Width - 10, 250).ToArgb());
 
                     Ui.Click(Ui.Get<Control>(form, "DnsRecordButton"));
                     Assert.False(Ui.Get<Timer>(form, "timer2").Enabled);
