@@ -300,10 +300,12 @@ namespace PingApps
                 // Any failure mid-trace drops the whole result and no event is raised, so the
                 // screen gets nothing for this host.
                 stopWatch.Stop();
-                ping.Dispose();
                 return;
             }
-            ping.Dispose();
+            finally
+            {
+                ping.Dispose();
+            }
             traceDs.Invoke(traceArrayList);
         }
     }
