@@ -1,5 +1,5 @@
 /*
- * Stand-in for Windows' dnsapi.dll, for running 001_PingDnsUtils under Mono on Linux.
+ * Stand-in for Windows' dnsapi.dll, for running PingDnsUtils under Mono on Linux.
  * It holds the two functions DnsMx imports: DnsQuery_W and DnsRecordListFree.
  * Each query goes on the wire through glibc's resolver (the servers of /etc/resolv.conf);
  * the environment variable PINGAPPS_DNS_SERVER=address[:port] points it at another server.
