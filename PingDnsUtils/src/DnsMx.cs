@@ -1,4 +1,3 @@
-using Ping.DnsUtils;
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
@@ -15,11 +14,7 @@ namespace Ping.DnsUtils
     /// </summary>
     public class DnsMx
     {
-        // Methods
-
-        // *
-        // * Function imports
-        // 
+        // Function imports
 
         [DllImport("dnsapi", EntryPoint = "DnsQuery_W", CharSet = CharSet.Unicode, SetLastError = true, ExactSpelling = true)]
         private static extern int DnsQuery(
@@ -40,10 +35,10 @@ namespace Ping.DnsUtils
         {
 
             // pointers
-            IntPtr ptr1 = System.IntPtr.Zero;
-            // Walks the native linked list. ptr1 keeps the list head so the whole list can be
-            // freed afterwards.
-            IntPtr ptr2 = System.IntPtr.Zero;
+            IntPtr queryResults = System.IntPtr.Zero;
+            // Walks the native linked list. queryResults keeps the list head so the whole list can
+            // be freed afterwards.
+            IntPtr node = System.IntPtr.Zero;
 
             // records
             DnsRecord recARecord;
@@ -59,12 +54,12 @@ namespace Ping.DnsUtils
             try
             {
                 // Dns Query
-                int num1 = DnsQuery(ref domain, QueryTypes.DNS_TYPE_A, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref ptr1, 0);
-                if (num1 != 0)
+                int status = DnsQuery(ref domain, QueryTypes.DNS_TYPE_A, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref queryResults, 0);
+                if (status != 0)
                 {
                     // Status 9003 is reported as a missing record. Any other non-zero status
                     // becomes a generic exception marker.
-                    if (num1 == 9003)
+                    if (status == 9003)
                     {
                         Aval.setError("DNS record does not exist");
                     }
@@ -77,18 +72,18 @@ namespace Ping.DnsUtils
                     // least one element.
                     return (ARecord[])al.ToArray(typeof(ARecord));
                 }
-                ptr2 = ptr1;
-                while (!ptr2.Equals(System.IntPtr.Zero))
+                node = queryResults;
+                while (!node.Equals(System.IntPtr.Zero))
                 {
                     ARecord rec = new ARecord();
                     // Reads each node through the A-record layout. pNext sits at the start of
                     // every node, so moving to the next node does not depend on the node's type.
-                    recARecord = (DnsRecord)Marshal.PtrToStructure(ptr2, typeof(DnsRecord));
+                    recARecord = (DnsRecord)Marshal.PtrToStructure(node, typeof(DnsRecord));
                     // An alias answers with its CNAME nodes ahead of the address nodes; only a
                     // type 1 node holds an address.
                     if (recARecord.wType != 1)
                     {
-                        ptr2 = recARecord.pNext;
+                        node = recARecord.pNext;
                         continue;
                     }
                     String address = new IPAddress(recARecord.IpAddress).ToString();
@@ -120,12 +115,12 @@ namespace Ping.DnsUtils
                     }
                     // Advancing happens outside the try, so one failed reverse lookup does not
                     // stop the walk.
-                    ptr2 = recARecord.pNext;
+                    node = recARecord.pNext;
                 }
             }
             finally
             {
-                DnsRecordListFree(ptr1, DnsFreeRecordList);
+                DnsRecordListFree(queryResults, DnsFreeRecordList);
             }
             // When every address was filtered out or failed, the untouched placeholder is
             // returned, with error and exception both still "0".
@@ -145,8 +140,8 @@ namespace Ping.DnsUtils
         public static NameServerRecord[] GetNameServerRecords(string domain)
         {
             // pointers
-            IntPtr ptr1 = System.IntPtr.Zero;
-            IntPtr ptr2 = System.IntPtr.Zero;
+            IntPtr queryResults = System.IntPtr.Zero;
+            IntPtr node = System.IntPtr.Zero;
 
             // record values
             NameServerRecord nsrvalue = new NameServerRecord();
@@ -161,10 +156,10 @@ namespace Ping.DnsUtils
             {
                 // Status 9501 is treated as a missing record here. Every other non-zero status
                 // gets the generic exception marker.
-                int num1 = DnsQuery(ref domain, QueryTypes.DNS_TYPE_NS, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref ptr1, 0);
-                if (num1 != 0)
+                int status = DnsQuery(ref domain, QueryTypes.DNS_TYPE_NS, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref queryResults, 0);
+                if (status != 0)
                 {
-                    if (num1 == 9501)
+                    if (status == 9501)
                     {
                         nsrvalue.setError("DNS record does not exist");
                     }
@@ -175,17 +170,17 @@ namespace Ping.DnsUtils
                     nsRecord.Add(nsrvalue);
                     return (NameServerRecord[])nsRecord.ToArray(typeof(NameServerRecord));
                 }
-                ptr2 = ptr1;
-                while (!ptr2.Equals(System.IntPtr.Zero))
+                node = queryResults;
+                while (!node.Equals(System.IntPtr.Zero))
                 {
                     // Uses the layout with a single host pointer after the common header, which
                     // matches NS answer data.
-                    recNSRecord = (DnsPtr)Marshal.PtrToStructure(ptr2, typeof(DnsPtr));
+                    recNSRecord = (DnsPtr)Marshal.PtrToStructure(node, typeof(DnsPtr));
                     // The list also holds the answer's additional address records (glue); only a
                     // type 2 node holds a host name.
                     if (recNSRecord.wType != 2)
                     {
-                        ptr2 = recNSRecord.pNext;
+                        node = recNSRecord.pNext;
                         continue;
                     }
                     NameServerRecord nsrd = new NameServerRecord();
@@ -215,12 +210,12 @@ namespace Ping.DnsUtils
                     {
                         System.Diagnostics.Debug.WriteLine("exception while getting ns values " + e.Message);
                     }
-                    ptr2 = recNSRecord.pNext;
+                    node = recNSRecord.pNext;
                 }
             }
             finally
             {
-                DnsRecordListFree(ptr1, DnsFreeRecordList);
+                DnsRecordListFree(queryResults, DnsFreeRecordList);
             }
             if (nsRecord.Count == 0)
             {
@@ -239,8 +234,8 @@ namespace Ping.DnsUtils
         public static TXTRecordDetails[] GetTXTRecords(string domain)
         {
             // pointers
-            IntPtr ptr1 = System.IntPtr.Zero;
-            IntPtr ptr2 = System.IntPtr.Zero;
+            IntPtr queryResults = System.IntPtr.Zero;
+            IntPtr node = System.IntPtr.Zero;
 
             //arraylist
             System.Collections.ArrayList txtList = new System.Collections.ArrayList();
@@ -255,31 +250,31 @@ namespace Ping.DnsUtils
             {
                 // A non-9501 failure stores the raw status number as the exception text, not a
                 // fixed message.
-                int num1 = DnsQuery(ref domain, QueryTypes.DNS_TYPE_TXT, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref ptr1, 0);
-                if (num1 != 0)
+                int status = DnsQuery(ref domain, QueryTypes.DNS_TYPE_TXT, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref queryResults, 0);
+                if (status != 0)
                 {
-                    if (num1 == 9501)
+                    if (status == 9501)
                     {
                         txtvalue.setError("DNS record does not exist");
                     }
                     else
                     {
-                        txtvalue.setException("" + num1);
+                        txtvalue.setException("" + status);
                     }
                     txtvalue.setHostName(domain);
                     txtList.Add(txtvalue);
                     return (TXTRecordDetails[])txtList.ToArray(typeof(TXTRecordDetails));
                 }
-                ptr2 = ptr1;
-                while (!ptr2.Equals(System.IntPtr.Zero))
+                node = queryResults;
+                while (!node.Equals(System.IntPtr.Zero))
                 {
-                    recTXTRecord = (TXTRecord)Marshal.PtrToStructure(ptr2, typeof(TXTRecord));
+                    recTXTRecord = (TXTRecord)Marshal.PtrToStructure(node, typeof(TXTRecord));
                     TXTRecordDetails trd = new TXTRecordDetails();
                     // Only records holding exactly one string are read. Records with several
                     // strings are skipped whole.
                     if (recTXTRecord.dwStringCount != 1)
                     {
-                        ptr2 = recTXTRecord.pNext;
+                        node = recTXTRecord.pNext;
                         continue;
                     }
                     try
@@ -305,12 +300,12 @@ namespace Ping.DnsUtils
                     {
                         System.Diagnostics.Debug.WriteLine("Exception is  " + e.Message);
                     }
-                    ptr2 = recTXTRecord.pNext;
+                    node = recTXTRecord.pNext;
                 }
             }
             finally
             {
-                DnsRecordListFree(ptr1, DnsFreeRecordList);
+                DnsRecordListFree(queryResults, DnsFreeRecordList);
             }
             // If no single-string record was readable, the placeholder is returned with the domain
             // as its host name.
@@ -338,8 +333,8 @@ namespace Ping.DnsUtils
                 // up front.
                 throw new System.NotSupportedException();
             }
-            IntPtr ptr1 = System.IntPtr.Zero;
-            IntPtr ptr2 = System.IntPtr.Zero;
+            IntPtr queryResults = System.IntPtr.Zero;
+            IntPtr node = System.IntPtr.Zero;
             MXRecord recMXRecord;
             MXRecordDetails mxvalue = new MXRecordDetails();
             
@@ -348,25 +343,25 @@ namespace Ping.DnsUtils
 
             try
             {
-                int num1 = DnsQuery(ref domain, QueryTypes.DNS_TYPE_MX, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref ptr1, 0);
-                if (num1 != 0)
+                int status = DnsQuery(ref domain, QueryTypes.DNS_TYPE_MX, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref queryResults, 0);
+                if (status != 0)
                 {
                     // On failure the placeholder carries the status and is returned alone.
-                    if (num1 == 9003)
+                    if (status == 9003)
                     {
                         mxvalue.setError("");
                     }
                     else
                     {
-                        mxvalue.setError(num1 + "");
+                        mxvalue.setError(status + "");
                     }
                     mxRecord.Add(mxvalue);
                     return (MXRecordDetails[])mxRecord.ToArray(typeof(MXRecordDetails));
                 }
-                ptr2 = ptr1;
-                while (!ptr2.Equals(System.IntPtr.Zero))
+                node = queryResults;
+                while (!node.Equals(System.IntPtr.Zero))
                 {
-                    recMXRecord = (MXRecord)Marshal.PtrToStructure(ptr2, typeof(MXRecord));
+                    recMXRecord = (MXRecord)Marshal.PtrToStructure(node, typeof(MXRecord));
                     MXRecordDetails mrd = new MXRecordDetails();
                     try
                     {
@@ -385,12 +380,12 @@ namespace Ping.DnsUtils
                     catch (System.Exception)
                     {
                     }
-                    ptr2 = recMXRecord.pNext;
+                    node = recMXRecord.pNext;
                 }
             }
             finally
             {
-                DnsRecordListFree(ptr1, DnsFreeRecordList);
+                DnsRecordListFree(queryResults, DnsFreeRecordList);
             }
             if (mxRecord.Count == 0)
             {
@@ -410,63 +405,52 @@ namespace Ping.DnsUtils
                 // Same platform guard as the MX lookup.
                 throw new System.NotSupportedException();
             }
-            IntPtr ptr1 = System.IntPtr.Zero;
-            IntPtr ptr2 = System.IntPtr.Zero;
+            IntPtr queryResults = System.IntPtr.Zero;
+            IntPtr node = System.IntPtr.Zero;
             SOARecord recSOARecord;
             SOARecordDetails soavalue = new SOARecordDetails();
-            string soasvalue, emailvalue, serialvalue, refreshvalue, expirevalue, defaultTtlvalue, retryvalue;
-
-            System.Collections.ArrayList mxRecord = new System.Collections.ArrayList();
             try
             {  
-                int num1 = DnsQuery(ref domain, QueryTypes.DNS_TYPE_SOA, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref ptr1, 0);
-                if (num1 != 0)
+                int status = DnsQuery(ref domain, QueryTypes.DNS_TYPE_SOA, QueryOptions.DNS_QUERY_BYPASS_CACHE, 0, ref queryResults, 0);
+                if (status != 0)
                 {
                     // 9003 gives a missing-record message. Any other status is stored as its
                     // number in the exception field.
-                    if (num1 == 9003)
+                    if (status == 9003)
                     {
                         soavalue.setError("DNS record does not exist");
                     }
                     else
                     {
-                        soavalue.setException(num1 + "");
+                        soavalue.setException(status + "");
                     }
                     return soavalue;
                 }
-                ptr2 = ptr1;
-                while (!ptr2.Equals(System.IntPtr.Zero))
+                node = queryResults;
+                while (!node.Equals(System.IntPtr.Zero))
                 {
-                    recSOARecord = (SOARecord) Marshal.PtrToStructure(ptr2, typeof(SOARecord));
+                    recSOARecord = (SOARecord) Marshal.PtrToStructure(node, typeof(SOARecord));
                     // Only type 6 nodes are read. Each one overwrites the same result object, so
                     // the last SOA node in the list decides the values.
                     if (recSOARecord.wType == 6)
-                        // wType
                     {                         
                         try
                         {
                             // A null native pointer becomes an empty string rather than null.
-                            soasvalue = Marshal.PtrToStringAuto(recSOARecord.pNamePrimaryServer) ?? "";
-                            soavalue.setPrimaryNameServer(soasvalue);
+                            soavalue.setPrimaryNameServer(Marshal.PtrToStringAuto(recSOARecord.pNamePrimaryServer) ?? "");
                             
-                            emailvalue = Marshal.PtrToStringAuto(recSOARecord.pNameAdministrator) ?? "";
-                            soavalue.setMailServer(emailvalue);
+                            soavalue.setMailServer(Marshal.PtrToStringAuto(recSOARecord.pNameAdministrator) ?? "");
                             
                             // Signed reads, so values at or above 2^31 show as negative text.
-                            serialvalue = recSOARecord.dwSerialNo + "";
-                            soavalue.setSerialNo(serialvalue);
+                            soavalue.setSerialNo(recSOARecord.dwSerialNo + "");
                             
-                            refreshvalue = recSOARecord.dwRefresh + "";
-                            soavalue.setRefresh(refreshvalue);
+                            soavalue.setRefresh(recSOARecord.dwRefresh + "");
                            
-                            expirevalue = recSOARecord.dwExpire + "";
-                            soavalue.setExpire(expirevalue);
+                            soavalue.setExpire(recSOARecord.dwExpire + "");
                             
-                            defaultTtlvalue = recSOARecord.dwDefaultTtl + "";
-                            soavalue.setDefaultTTL(defaultTtlvalue);
+                            soavalue.setDefaultTTL(recSOARecord.dwDefaultTtl + "");
 
-                            retryvalue = recSOARecord.dwRetry + "";
-                            soavalue.setRetry(retryvalue);
+                            soavalue.setRetry(recSOARecord.dwRetry + "");
                         }
                         catch (System.Exception)
                         {
@@ -474,17 +458,12 @@ namespace Ping.DnsUtils
                         }
                     }
 
-                    ptr2 = recSOARecord.pNext;
+                    node = recSOARecord.pNext;
                 }
             }
             finally
             {
-                DnsRecordListFree(ptr1, DnsFreeRecordList);
-            }
-
-            if (mxRecord.Count == 0)
-            {
-                mxRecord.Add(soavalue);
+                DnsRecordListFree(queryResults, DnsFreeRecordList);
             }
 
             // Always a single object. Whether it holds real values must be judged from its error
