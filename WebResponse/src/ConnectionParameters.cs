@@ -123,21 +123,21 @@ namespace WebResponse
 
         }
 
-        public DateTime[] shiftTimeArray(DateTime[] date1, DateTime newValue)
+        public DateTime[] shiftTimeArray(DateTime[] dates, DateTime newValue)
         {
 
-            DateTime[] newData = new DateTime[date1.Length + 1];
+            DateTime[] newData = new DateTime[dates.Length + 1];
 
             // Same windowing as shiftResponseArray, capped at seven timestamps, so the two arrays
             // stay aligned when both are updated together.
             if (newData.Length < 8)
             {
-                for (int i = 0; i < date1.Length; i++)
+                for (int i = 0; i < dates.Length; i++)
                 {
-                    newData[i] = date1[i];
+                    newData[i] = dates[i];
                 }
 
-                newData[date1.Length] = newValue;
+                newData[dates.Length] = newValue;
 
                 return newData;
 
@@ -145,14 +145,14 @@ namespace WebResponse
             else
             {
 
-                for (int i = 1; i < date1.Length; i++)
+                for (int i = 1; i < dates.Length; i++)
                 {
-                    date1[i - 1] = date1[i];
+                    dates[i - 1] = dates[i];
                 }
 
-                date1[date1.Length - 1] = newValue;
+                dates[dates.Length - 1] = newValue;
 
-                return date1;
+                return dates;
 
 
             }

@@ -67,11 +67,11 @@ namespace WebResponse
 
             try
             {
-                HttpWebRequest sitename = (HttpWebRequest)WebRequest.Create(website);
-                sitename.Timeout = DefaultTimeout;
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(website);
+                request.Timeout = DefaultTimeout;
                 // Throws WebException for time-outs and error status codes, which lands in the
                 // catch block and skips connectDetails.
-                HttpWebResponse response = (HttpWebResponse)sitename.GetResponse();
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
                 Debug.WriteLine("Response ############  " + response.StatusCode);
 
