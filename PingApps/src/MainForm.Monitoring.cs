@@ -293,7 +293,7 @@ namespace PingApps
             if (row >= dataGridView1.RowCount)
                 return;
             DataGridViewCellCollection cells = dataGridView1.Rows[row].Cells;
-            System.Collections.ArrayList roundTrip = (System.Collections.ArrayList)tbl["RountTripTime"];
+            System.Collections.ArrayList roundTrip = (System.Collections.ArrayList)tbl["RoundTripTime"];
             System.Collections.ArrayList ttl = (System.Collections.ArrayList)tbl["TTL"];
             int success = Convert.ToInt32(tbl["successCount"]);
             int failure = Convert.ToInt32(tbl["failureCount"]);

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Net;
 using System.Net.NetworkInformation;
-using System.Text;
 using System.Data;
 using System.Diagnostics;
 
@@ -42,7 +41,6 @@ namespace PingApps
             byte[] buffer = new byte[bufferSize];
 
             Ping ping = new Ping();
-            Hashtable reqDetails = new Hashtable();
 
             int hostCount = hostnames.Count;
             // One slot per input host in the same order, so the caller can match results by
@@ -193,7 +191,6 @@ namespace PingApps
          * */
         public void storeTraceValue()
         {
-            StringBuilder sb = new StringBuilder();
             Ping ping = new Ping();
             PingOptions pingOptions = new PingOptions();
             Stopwatch stopWatch = new Stopwatch();
@@ -208,14 +205,11 @@ namespace PingApps
             int HopLimit = 30;          // maximum of 30 hops
 
             int pingReplyTime = 0;
-            int i = 0;
-            double[] roundTrip = new double[HopLimit];
-            string[] ttiVal = new string[HopLimit];
+            string[] ttlValues = new string[HopLimit];
 
             int maxVal = 0;             //max round trip latency node for each hostname
-            int currentVal = 0;         //current hop round trip time
 
-            string strip = null;
+            string hopAddress = null;
             string rtl = null;
 
             // Reset per trace so the chart scale from a previous host does not carry over.
@@ -247,17 +241,17 @@ namespace PingApps
                     // keys, but its entry is still added with the previous hop's time.
                     if (reply.Address != null)
                     {
-                        strip = reply.Address.ToString();
+                        hopAddress = reply.Address.ToString();
                         //get the round trip time for a specific hop node
                         rtl = stopWatch.ElapsedMilliseconds.ToString();
-                        if (strip != null)
+                        if (hopAddress != null)
                         {
-                            dataInfo.Add("ipAddress", strip);
+                            dataInfo.Add("ipAddress", hopAddress);
                         }
                         else
                         {
-                            strip = "null";
-                            dataInfo.Add("ipAddress", strip);//Ip address
+                            hopAddress = "null";
+                            dataInfo.Add("ipAddress", hopAddress);//Ip address
                         }
                         dataInfo.Add("rtl", rtl);               // round trip time or latency
                     }
@@ -284,7 +278,7 @@ namespace PingApps
                     {
                         if (ttl < HopLimit)
                         {
-                            ttiVal[ttl] = ttl.ToString();
+                            ttlValues[ttl] = ttl.ToString();
                         }
                         else
                         {

@@ -24,7 +24,7 @@ namespace PingApps
         /// The table is created once per instance, and Add throws on duplicate keys, so sendPing
         /// can only publish its results once per instance.
         /// </summary>
-        Hashtable h = new Hashtable();
+        Hashtable results = new Hashtable();
         public string hostName;
         public string dnsName;
         public string hostIpAddress;
@@ -78,30 +78,12 @@ namespace PingApps
 
             int successCount = 0;
             int failureCount = 0;
-            int dropCount = 0;
-            int mesgSize = 0;
-            int mesgMin = 0;
-            int mesgMax = 0;
-            long mesgSum = 0;
-            long lmesgMin = 10000;
-            long lmesgMax = -1;
-            int mesgAvg;
-            int ttlMin = 0;
-            int ttlMax = 0;
             int ttlSum = 0;
             Ping pingSender = new Ping();
 
             PingOptions options = null;
-            double d = -1;
-            double d1 = -1;
-            ArrayList lstRoundTripTimes = new ArrayList();
-            ArrayList lstTTL = new ArrayList();
-            ArrayList responseTime = new ArrayList();
-             System.Net.IPHostEntry ua;
-
-            long ttlAvg = 0;
-
-            int ttlAverage = 0;
+            double roundTripTime = -1;
+            double label = -1;
             PingReply reply = null;
            
                 try
@@ -126,20 +108,17 @@ namespace PingApps
                         successCount++;
                         // pingInstance is static, so every worker shares one counter. The x label
                         // ("labels") numbers successful replies across all hosts.
-                        d1 = (double)pingInstance;
-                        bool b = reply.RoundtripTime == 0;
+                        label = pingInstance;
 
-                        d = (double)reply.RoundtripTime;
+                        roundTripTime = reply.RoundtripTime;
                         // Round-trip times and TTLs are stored as strings; a failed reply stores
                         // "0" in both lists.
                         roundTripTimeList.Add((reply.RoundtripTime).ToString());
 
-                        mesgSum += (long)reply.RoundtripTime;
-
                         // A reply without options, such as an IPv6 one, carries no TTL.
                         if (reply.Options != null)
                         {
-                            ttlSum += (int)reply.Options.Ttl;
+                            ttlSum += reply.Options.Ttl;
                             ttlTimeList.Add((reply.Options.Ttl).ToString());
                         }
 
@@ -188,25 +167,25 @@ namespace PingApps
                 }
             
 
-            h.Add("RountTripTime", roundTripTimeList);
+            results.Add("RoundTripTime", roundTripTimeList);
 
-            h.Add("TTL", ttlTimeList);
-            h.Add("hostName", this.hostName);
-            h.Add("givenUserName", this.givenUserName);
+            results.Add("TTL", ttlTimeList);
+            results.Add("hostName", this.hostName);
+            results.Add("givenUserName", this.givenUserName);
 
-            h.Add("ipAddress", this.ipAddress);
-            h.Add("successCount", successCount.ToString());
-            h.Add("failureCount", failureCount.ToString());
-            h.Add("bufferSize", bufferSize.ToString());
+            results.Add("ipAddress", this.ipAddress);
+            results.Add("successCount", successCount.ToString());
+            results.Add("failureCount", failureCount.ToString());
+            results.Add("bufferSize", bufferSize.ToString());
             // "ttlAverage" receives the TTL sum, which for a single ping equals that reply's TTL.
-            h.Add("ttlAverage", ttlSum.ToString());
-            h.Add("dnsName", this.dnsName);
-            h.Add("hostdata", d);
-            h.Add("labels", d1);
-            h.Add("gridIndex", this.gridIndex);
+            results.Add("ttlAverage", ttlSum.ToString());
+            results.Add("dnsName", this.dnsName);
+            results.Add("hostdata", roundTripTime);
+            results.Add("labels", label);
+            results.Add("gridIndex", this.gridIndex);
             // Invoke throws if no handler is attached, and the handlers run on this thread rather
             // than the UI thread.
-            sndResult.Invoke(h);
+            sndResult.Invoke(results);
         }
     }
 
