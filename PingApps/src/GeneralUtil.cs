@@ -19,7 +19,7 @@ namespace PingApps
         /// </summary>
         public static String gettip()
         {
-            String st = "Tips";
+            String tip = "Tips";
             int number = 0;
 
             try
@@ -56,22 +56,22 @@ namespace PingApps
 
             try
             {
-                String ss = "..\\help\\sds.sdf";
-                if (File.Exists(ss))
+                String tipsFile = "..\\help\\sds.sdf";
+                if (File.Exists(tipsFile))
                 {
-                    StreamReader sr = new StreamReader(ss);
+                    StreamReader sr = new StreamReader(tipsFile);
 
 
                     String line = "";
                     int i = 0;
                     // Lines are counted from 0 and the index is at least 1, so the first line of
                     // the file is never shown as a tip. If the file has fewer lines than the
-                    // index, st stays "Tips".
+                    // index, tip stays "Tips".
                     while ((line = sr.ReadLine()) != null)
                     {
                         if (i == number)
                         {
-                            st = line.ToString();
+                            tip = line.ToString();
                             sr.Close();
                             break;
                         }
@@ -83,21 +83,21 @@ namespace PingApps
                 else
                 {
 
-                    st = "You can download more free tools by click on the WelreRel logo at the bottom";
+                    tip = "You can download more free tools by click on the WelreRel logo at the bottom";
                 }
 
                 // "Tips" is the starting value, so a match here means no line was chosen; it is
                 // replaced by the default message.
-                if (String.Compare(st, "Tips", true) == 0)
+                if (String.Compare(tip, "Tips", true) == 0)
                 {
-                    st = "You can download more free tools by click on the WelreRel logo at the bottom";
+                    tip = "You can download more free tools by click on the WelreRel logo at the bottom";
                 }
             }
 
             catch (Exception ex)
             {
                 Debug.WriteLine("Exception while reading from tipconf.xml :" + ex.Message + "\n" + ex.StackTrace);
-                st = "You can download more free tools by click on the WelreRel logo at the bottom";
+                tip = "You can download more free tools by click on the WelreRel logo at the bottom";
             }
 
 
@@ -105,7 +105,7 @@ namespace PingApps
             // tipsData, which is the element the reader above looks for.
             try
             {
-                int nu = number + 1;
+                int nextNumber = number + 1;
                 XmlWriter xmlWriter = XmlWriter.Create("..\\help\\tipconf.xml");
 
                 xmlWriter.WriteStartDocument();
@@ -116,7 +116,7 @@ namespace PingApps
 
                 xmlWriter.WriteWhitespace("\r\n");
 
-                xmlWriter.WriteElementString("tipNumber", nu.ToString());
+                xmlWriter.WriteElementString("tipNumber", nextNumber.ToString());
 
                 xmlWriter.WriteWhitespace("\r\n");
                 xmlWriter.WriteEndElement();
@@ -146,7 +146,7 @@ namespace PingApps
 
             }
 
-            return st;
+            return tip;
         }   
 
         /// <summary>
@@ -184,10 +184,10 @@ namespace PingApps
                 }
                 freePingTool.Close();
 
-                String des = "..\\help\\sds.sdf";
-                if (File.Exists(des))
+                String tipsFile = "..\\help\\sds.sdf";
+                if (File.Exists(tipsFile))
                 {
-                    StreamReader older = new StreamReader(des);
+                    StreamReader older = new StreamReader(tipsFile);
                     oldst = older.ReadLine();
                     older.Close();
                 }
@@ -196,7 +196,6 @@ namespace PingApps
                 // comparison fails and the file is created.
                 if (String.Compare(oldst, newst, true) != 0)
                 {
-                    String sources = "..\\help\\sds.sdf";
                     // The tips are gathered first and the file is written only once the whole
                     // download has been read, so a download that fails part-way leaves the file as
                     // it was. Each tip is written on its own line so gettip can pick one by line
@@ -221,7 +220,7 @@ namespace PingApps
                         }
 
                     }
-                    File.WriteAllText(sources, newer.ToString());
+                    File.WriteAllText(tipsFile, newer.ToString());
                     freePingTool1.Close();
 
                 }

@@ -15,9 +15,9 @@ namespace PingApps
             Loading loading = new Loading();
             loading.Show();
             loading.Refresh();
-            MainForm newf = new MainForm();
+            MainForm mainForm = new MainForm();
             //Getting Tip of the Day
-            newf.getTipoftheday();
+            mainForm.getTipoftheday();
             loading.Close();
 
             // A "Global\" mutex is visible across all sessions, so only one copy runs per machine.
@@ -32,7 +32,7 @@ namespace PingApps
 
 
                 GC.Collect();
-                Application.Run(newf);
+                Application.Run(mainForm);
             }
         }
         private static string appGuid = "41c7b9e0-9fe8-4e95-a965-81b410fbadc0";
