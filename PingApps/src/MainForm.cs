@@ -36,10 +36,9 @@ namespace PingApps
             int currentHour = currenttime.Hour;
             int currentMinutes = currenttime.Minute;
             int currentSeconds = currenttime.Second;
-            int currentMilliSeconds = currenttime.Millisecond;
 
             string pdfFileName = null;
-            Control pingChart = null,utilization = null,availability = null;
+            Control pingChart = null;
             bool status;
 
             // The tab index picks the report: 0 is ping data, 1 is trace details, 2 is DNS records
@@ -114,7 +113,7 @@ namespace PingApps
                     pdfFileName = Application.StartupPath+"\\dnslookup_"+currentYear+"-"+currentMonth+"-"+currentDate+"-"+currentHour+"-"+currentMinutes+"-"+currentSeconds+".pdf";
                     // The DNS report is titled with the text of the shared host label, which
                     // invokeDnsLookupDetails sets to "DNS Records  : " plus the host.
-                    status = SaveAsPDF(IpAddressTableLayoutPanel, pdfFileName, WebResponseHostLabel.Text, utilization);
+                    status = SaveAsPDF(IpAddressTableLayoutPanel, pdfFileName, WebResponseHostLabel.Text, null);
                     if(status)
                     {
                         return pdfFileName;
@@ -137,9 +136,7 @@ namespace PingApps
                     pdfFileName = Application.StartupPath+"\\webresponse_"+currentYear+"-"+currentMonth+"-"+currentDate+"-"+currentHour+"-"+currentMinutes+"-"+currentSeconds+".pdf";
                     
                     
-                    // availability and utilization are never assigned in this method, so they are
-                    // passed as null.
-                    status = SaveAsPDF(ResponseGraphWinChartViewer, pdfFileName, WebResponseHostLabel.Text, availability);
+                    status = SaveAsPDF(ResponseGraphWinChartViewer, pdfFileName, WebResponseHostLabel.Text, null);
                     if(status)
                     {
                         return pdfFileName;
@@ -247,11 +244,7 @@ namespace PingApps
             {
                 //Save the chart as pdf file
                 String filepath = Path.GetFullPath(dialog.FileName);
-                bool savingstatus = SaveAsPDF(component, filepath, message, component2);
-                if (savingstatus)
-                    return true;
-                else
-                    return false;
+                return SaveAsPDF(component, filepath, message, component2);
             }
         }
 
@@ -263,7 +256,6 @@ namespace PingApps
         private void email_pbclick(object sender, EventArgs e)
         {
             email_pbbox.Image = PingApps.Properties.Resources.mail_icon_23x22;
-            int i = 0;
 
             pingEmail prompt = new pingEmail();
             // The report is written before the email dialog opens, so the attachment already
@@ -273,8 +265,7 @@ namespace PingApps
             {
                 prompt.addAttachments(pdfFile);
 
-                DialogResult result = DialogResult.None;
-                result = prompt.ShowDialog();
+                prompt.ShowDialog();
 
             }
             prompt.Dispose();
@@ -283,8 +274,7 @@ namespace PingApps
         public void invokeEmail()
         {
             pingEmail prompt = new pingEmail();
-            DialogResult result = DialogResult.None;
-            result = prompt.ShowDialog();
+            prompt.ShowDialog();
             prompt.Dispose();
         }
 
@@ -779,101 +769,101 @@ namespace PingApps
             // server is not empty. Anything else gives a single "not available" row.
             if (soaDetails != null && soaDetails.getPrimaryNameServer().Length != 0)
             {
-                Label label1primary = new Label();
-                label1primary.Name = "label1primary";
-                label1primary.Margin = new Padding(3, 6, 3, 0);
-                label1primary.BackColor = Color.Transparent;
-                Label label2primary = new Label();
-                label2primary.Margin = new Padding(3, 6, 3, 0);
-                label2primary.Name = "label2primaryValue";
-                label2primary.BackColor = Color.Transparent;
-                Label label3Mail = new Label();
-                label3Mail.Name = "label3mail";
-                label3Mail.Margin = new Padding(3, 6, 3, 0);
-                Label label4Mail = new Label();
-                label4Mail.Margin = new Padding(3, 6, 3, 0);
-                label4Mail.BackColor = Color.Transparent;
-                label3Mail.Name = "label4mailValue";
-                label3Mail.BackColor = Color.Transparent;
-                Label label1Serial = new Label();
-                label1Serial.Name = "label1primary";
-                label1Serial.BackColor = Color.Transparent;
-                label1Serial.Margin = new Padding(3, 6, 3, 0);
-                label1Serial.BackColor = Color.Transparent;
-                Label label2Serial = new Label();
-                label2Serial.Name = "label1primary";
-                label2Serial.Margin = new Padding(3, 6, 3, 0);
-                label2Serial.BackColor = Color.Transparent;
-                label1primary.AutoSize = true;
-                label2primary.AutoSize = true;
-                label3Mail.AutoSize = true;
-                label4Mail.AutoSize = true;
-                label1Serial.AutoSize = true;
-                label2Serial.AutoSize = true;
+                Label primaryServerLabel = new Label();
+                primaryServerLabel.Name = "label1primary";
+                primaryServerLabel.Margin = new Padding(3, 6, 3, 0);
+                primaryServerLabel.BackColor = Color.Transparent;
+                Label mailServerLabel = new Label();
+                mailServerLabel.Margin = new Padding(3, 6, 3, 0);
+                mailServerLabel.Name = "label2primaryValue";
+                mailServerLabel.BackColor = Color.Transparent;
+                Label serialLabel = new Label();
+                serialLabel.Name = "label3mail";
+                serialLabel.Margin = new Padding(3, 6, 3, 0);
+                Label refreshLabel = new Label();
+                refreshLabel.Margin = new Padding(3, 6, 3, 0);
+                refreshLabel.BackColor = Color.Transparent;
+                serialLabel.Name = "label4mailValue";
+                serialLabel.BackColor = Color.Transparent;
+                Label expireLabel = new Label();
+                expireLabel.Name = "label1primary";
+                expireLabel.BackColor = Color.Transparent;
+                expireLabel.Margin = new Padding(3, 6, 3, 0);
+                expireLabel.BackColor = Color.Transparent;
+                Label retryLabel = new Label();
+                retryLabel.Name = "label1primary";
+                retryLabel.Margin = new Padding(3, 6, 3, 0);
+                retryLabel.BackColor = Color.Transparent;
+                primaryServerLabel.AutoSize = true;
+                mailServerLabel.AutoSize = true;
+                serialLabel.AutoSize = true;
+                refreshLabel.AutoSize = true;
+                expireLabel.AutoSize = true;
+                retryLabel.AutoSize = true;
 
-                label1primary.TextAlign = ContentAlignment.MiddleLeft;
-                label2primary.TextAlign = ContentAlignment.MiddleLeft;
-                label3Mail.TextAlign = ContentAlignment.MiddleLeft;
-                label4Mail.TextAlign = ContentAlignment.MiddleLeft;
-                label1Serial.TextAlign = ContentAlignment.MiddleLeft;
-                label2Serial.TextAlign = ContentAlignment.MiddleLeft;
+                primaryServerLabel.TextAlign = ContentAlignment.MiddleLeft;
+                mailServerLabel.TextAlign = ContentAlignment.MiddleLeft;
+                serialLabel.TextAlign = ContentAlignment.MiddleLeft;
+                refreshLabel.TextAlign = ContentAlignment.MiddleLeft;
+                expireLabel.TextAlign = ContentAlignment.MiddleLeft;
+                retryLabel.TextAlign = ContentAlignment.MiddleLeft;
 
 
-                label1primary.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
-                label2primary.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
-                label3Mail.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
-                label4Mail.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
-                label1Serial.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
-                label2Serial.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
-                label1primary.ForeColor = Color.Black;
-                label2primary.ForeColor = Color.Black;
-                label3Mail.ForeColor = Color.Black;
-                label4Mail.ForeColor = Color.Black;
-                label1Serial.ForeColor = Color.Black;
-                label2Serial.ForeColor = Color.Black;
-                label1primary.Text = "PrimaryServer - " + soaDetails.getPrimaryNameServer();
-                label2primary.Text = "MailServer - " + soaDetails.getMailServer();
-                label3Mail.Text = "Serial - " + soaDetails.getSerialNo();
-                label4Mail.Text = "Refresh - " + soaDetails.getRefresh();
-                label1Serial.Text = "Expire - " + soaDetails.getExpire();
-                label2Serial.Text = "Retry - " + soaDetails.getRetry();
+                primaryServerLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                mailServerLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                serialLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                refreshLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                expireLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                retryLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                primaryServerLabel.ForeColor = Color.Black;
+                mailServerLabel.ForeColor = Color.Black;
+                serialLabel.ForeColor = Color.Black;
+                refreshLabel.ForeColor = Color.Black;
+                expireLabel.ForeColor = Color.Black;
+                retryLabel.ForeColor = Color.Black;
+                primaryServerLabel.Text = "PrimaryServer - " + soaDetails.getPrimaryNameServer();
+                mailServerLabel.Text = "MailServer - " + soaDetails.getMailServer();
+                serialLabel.Text = "Serial - " + soaDetails.getSerialNo();
+                refreshLabel.Text = "Refresh - " + soaDetails.getRefresh();
+                expireLabel.Text = "Expire - " + soaDetails.getExpire();
+                retryLabel.Text = "Retry - " + soaDetails.getRetry();
 
 
                 // The six SOA fields fill three two-column rows. Each row adds a 25-high style,
                 // places two labels, and then raises RowCount by one.
                 IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
-                IpAddressTableLayoutPanel.Controls.Add(label1primary, 0, rowCount);
-                IpAddressTableLayoutPanel.Controls.Add(label2primary, 1, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(primaryServerLabel, 0, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(mailServerLabel, 1, rowCount);
                 rowCount++;
                 IpAddressTableLayoutPanel.RowCount = rowCount;
 
 
                 IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
-                IpAddressTableLayoutPanel.Controls.Add(label3Mail, 0, rowCount);
-                IpAddressTableLayoutPanel.Controls.Add(label4Mail, 1, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(serialLabel, 0, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(refreshLabel, 1, rowCount);
                 rowCount++;
                 IpAddressTableLayoutPanel.RowCount = rowCount;
 
                 IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
-                IpAddressTableLayoutPanel.Controls.Add(label1Serial, 0, rowCount);
-                IpAddressTableLayoutPanel.Controls.Add(label2Serial, 1, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(expireLabel, 0, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(retryLabel, 1, rowCount);
                 rowCount++;
                 IpAddressTableLayoutPanel.RowCount = rowCount;
             }
             else
             {
 
-                Label label1primary = new Label();
-                label1primary.Name = "label1primary";
-                label1primary.Margin = new Padding(3, 6, 3, 0);
-                label1primary.BackColor = Color.Transparent;
-                label1primary.AutoSize = true;
+                Label notAvailableLabel = new Label();
+                notAvailableLabel.Name = "label1primary";
+                notAvailableLabel.Margin = new Padding(3, 6, 3, 0);
+                notAvailableLabel.BackColor = Color.Transparent;
+                notAvailableLabel.AutoSize = true;
 
-                label1primary.TextAlign = ContentAlignment.MiddleLeft;
-                label1primary.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
-                label1primary.Text = "Soa Record is not available";
+                notAvailableLabel.TextAlign = ContentAlignment.MiddleLeft;
+                notAvailableLabel.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Regular);
+                notAvailableLabel.Text = "Soa Record is not available";
                 IpAddressTableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 25F));
-                IpAddressTableLayoutPanel.Controls.Add(label1primary, 0, rowCount);
+                IpAddressTableLayoutPanel.Controls.Add(notAvailableLabel, 0, rowCount);
                 rowCount++;
                 IpAddressTableLayoutPanel.RowCount = rowCount;
 
