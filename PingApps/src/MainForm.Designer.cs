@@ -21,7 +21,7 @@ namespace PingApps
         private Thread DnslookupThread;
         private tracedetails traceDetails;
         private Thread traceThread;
-        private System.Timers.Timer te;
+        private System.Timers.Timer graphTimer;
         private DateTime[] date;
         private double[] response_values;
         private double[] tcpConnection_values;
@@ -45,8 +45,8 @@ namespace PingApps
         private int tabSelectionIndex;
         private Point curPos;
         private DateTime start_time;
-        private SolidBrush sb = new SolidBrush(Color.FromArgb(222, 235, 244));
-        private SolidBrush sb1 = new SolidBrush(Color.White);
+        private SolidBrush selectedNodeBrush = new SolidBrush(Color.FromArgb(222, 235, 244));
+        private SolidBrush nodeBackgroundBrush = new SolidBrush(Color.White);
         private string traceHostName;
 
         public const int WM_NCLBUTTONDOWN = 0xA1;

@@ -167,10 +167,10 @@ namespace PingApps
 				GraphPanel.Size = new Size(GraphPanel.Width, size_height);
 				// After the first 1 ms tick, later ticks come every 70 ms. AutoReset is switched
 				// on here so the timer keeps firing after its initial one-shot start.
-				te.Interval = 70;
+				graphTimer.Interval = 70;
 				size_height += 50;
 				location_height -= 50;
-				te.AutoReset = true;
+				graphTimer.AutoReset = true;
 				// With location_height starting at 376, ticks 1 to 5 move the top to 326, 276,
 				// 226, 176 and 126. So count == 5 and location_height == 126 are met together on
 				// the fifth tick unless size_height reaches 250 first.
@@ -184,10 +184,10 @@ namespace PingApps
 					GraphPanel.Size = new Size(714, 376);
 					// Stop and dispose the timer so no further Elapsed events arrive. Re-enabling
 					// the view-graph label allows a new timer to be created on the next click.
-					te.AutoReset = false;
-					te.Enabled = false;
-					te.Stop();
-					te.Close();
+					graphTimer.AutoReset = false;
+					graphTimer.Enabled = false;
+					graphTimer.Stop();
+					graphTimer.Close();
 					this.Controls.SetChildIndex(GraphPanel, 0);
 					pingPanel.Visible = false;
 					viewGraphTextLabel.Enabled = true;
@@ -208,17 +208,17 @@ namespace PingApps
 					// count restarts at 0 so the z-order step on the second tick and the count ==
 					// 5 stop both apply to this run.
 					count = 0;
-				te = new System.Timers.Timer();
-				te.SynchronizingObject = this;
+				graphTimer = new System.Timers.Timer();
+				graphTimer.SynchronizingObject = this;
 				// 376 matches the final GraphPanel height, and the animation counts down from it.
 				location_height = 376;
 				original_height = 376;
 				size_height = 0;
-				te.Elapsed += new System.Timers.ElapsedEventHandler(this.onAnimationEvent);
-				te.AutoReset = false;
+				graphTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.onAnimationEvent);
+				graphTimer.AutoReset = false;
 
-				te.Interval = 1;
-				te.Start();
+				graphTimer.Interval = 1;
+				graphTimer.Start();
 			}
 			else
 				{
@@ -282,9 +282,7 @@ namespace PingApps
 				e.DrawDefault = false;
 				System.Windows.Forms.TreeNode node = e.Node;
 				Graphics gp = e.Graphics;
-				Color c2 = Color.FromArgb(sampleSize, sampleSize, sampleSize);
 				Color c1 = Color.FromArgb(0, 0, 0);
-				Color c3 = Color.FromArgb(211, 41, 37);
 				// Nodes that are not laid out yet have empty bounds and are skipped before any
 				// painting.
 				if (e.Node.Bounds.IsEmpty) return;
@@ -293,7 +291,7 @@ namespace PingApps
 							this.Width - 1, e.Node.Bounds.Height-1);
 				// The full row width is filled first so the custom drawing replaces the default
 				// background.
-				e.Graphics.FillRectangle(sb1, r1);
+				e.Graphics.FillRectangle(nodeBackgroundBrush, r1);
 
 				// Root rows are recognised by a Tag containing "root", so every node needs a
 				// non-null Tag or ToString throws while drawing.
@@ -320,21 +318,15 @@ namespace PingApps
 
 					System.Diagnostics.Debug.WriteLine("Node Bounds :: " + e.Bounds);
 					Font font = new Font("Microsoft Sans Serif", 8.25f);
-					Rectangle r;
 					
 					if (e.Node.IsSelected)
 					{
-						r = new Rectangle(new Point(branchBounds.X + 5, branchBounds.Y + 6), new Size(153, 27));
-						gp.FillRectangle(sb, branchBounds);
-					}
-					else
-					{
-						r = new Rectangle(new Point(branchBounds.X + 20 , branchBounds.Y + 6), new Size(153, 27));
+						gp.FillRectangle(selectedNodeBrush, branchBounds);
 					}
 
 					// Names over 26 characters are drawn as their first 15 plus "..." (18
 					// characters), and the full name goes into the tooltip. Node.Text keeps the
-					// full name for the jobs that read it.
+					// full name for the trace and the lookup that read it.
 					string hostText = e.Node.Text;
 					if (hostText.Length > 26)
 					{
@@ -514,7 +506,6 @@ namespace PingApps
 		{
 			Graphics gp = e.Graphics;
 
-			GraphicsPath path = new GraphicsPath();
 			
 			LinearGradientBrush brush =
 				new LinearGradientBrush(WebResponseHeadingPanel.ClientRectangle,
@@ -535,19 +526,15 @@ namespace PingApps
 
 			System.Windows.Forms.TreeNode node = e.Node;
 			Graphics gp = e.Graphics;
-			Color c2 = Color.FromArgb(sampleSize, sampleSize, sampleSize);
 			Color c1 = Color.FromArgb(0, 0, 0);
-			Color c3 = Color.FromArgb(211, 41, 37);
 			Rectangle r1 = new Rectangle
 				(0, e.Node.Bounds.Y,
 						this.Width - 1, e.Node.Bounds.Height - 1);
 			
-			e.Graphics.FillRectangle(sb1, r1);
+			e.Graphics.FillRectangle(nodeBackgroundBrush, r1);
 
 			if (node.Tag.ToString().IndexOf("root") == -1)
 			{
-                SolidBrush branchBrushNormal = new SolidBrush(Color.FromArgb(255, 255, 255));
-                SolidBrush branchBrushAlter = new SolidBrush(Color.FromArgb(245, 245, 245));
 				Rectangle branchBounds = e.Bounds;
 				string hostText = e.Node.Text;
 				if (hostText.Length > 26)
@@ -601,7 +588,6 @@ namespace PingApps
         {
             Graphics gp = e.Graphics;
 
-            GraphicsPath path = new GraphicsPath();
 
 			LinearGradientBrush brush =
 				new LinearGradientBrush(pingHeadingTableLayoutPanel.ClientRectangle,
@@ -651,16 +637,16 @@ namespace PingApps
 		private void viewGraphLabel_Click(object sender, EventArgs e)
 		{
 			count=0;
-				te = new System.Timers.Timer();
-				te.SynchronizingObject = this;
+				graphTimer = new System.Timers.Timer();
+				graphTimer.SynchronizingObject = this;
 				location_height = GraphPanel.Height;
 				original_height = GraphPanel.Height;
 				size_height = 0;
-				te.Elapsed += new System.Timers.ElapsedEventHandler(this.onAnimationEvent);
-				te.AutoReset = false;
+				graphTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.onAnimationEvent);
+				graphTimer.AutoReset = false;
 
-				te.Interval = 1;
-				te.Start();
+				graphTimer.Interval = 1;
+				graphTimer.Start();
 		}
 
 		private void feedbackLabel_Click(object sender, EventArgs e)
