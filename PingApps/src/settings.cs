@@ -430,7 +430,7 @@ namespace PingApps
             Text = "Ping Settings";
             MouseUp += new System.Windows.Forms.MouseEventHandler(FormMouseUp);
             MouseClick += new System.Windows.Forms.MouseEventHandler(FormClicked);
-            Click += new System.EventHandler(Form);
+            Click += new System.EventHandler(settings_Click);
             MouseDown += new System.Windows.Forms.MouseEventHandler(FormMouseDown);
             MouseMove += new System.Windows.Forms.MouseEventHandler(FormMouseMove);
             roundedBorderPanel1.ResumeLayout(false);
@@ -541,21 +541,20 @@ namespace PingApps
 
             if (me.Button == MouseButtons.Right)
             {
-                IntPtr hWnd = GetSystemMenu(Handle, false);
+                IntPtr systemMenu = GetSystemMenu(Handle, false);
                 // Items are looked up by position. In the standard system menu, position 1 is Move
                 // and position 3 is Minimize.
-                uint call3 = GetMenuItemID(hWnd, 4);
-                uint call1 = GetMenuItemID(hWnd, 1);
-                uint call = GetMenuItemID(hWnd, 3);
+                uint moveItemId = GetMenuItemID(systemMenu, 1);
+                uint minimizeItemId = GetMenuItemID(systemMenu, 3);
                 // Flag 1 greys the item out, and flag 0 enables it.
-                EnableMenuItem(hWnd, call1, 1u);
-                EnableMenuItem(hWnd, call, 0u);
+                EnableMenuItem(systemMenu, moveItemId, 1u);
+                EnableMenuItem(systemMenu, minimizeItemId, 0u);
                 // 0x100 makes TrackPopupMenu return the chosen command ID instead of posting it. A
                 // dismissed menu gives 0.
                 uint trackPopupFlags = 0x100;
                 // A borderless form's client origin is its window origin, so Left/Top plus the
                 // click point is the screen position.
-                int selectedOption = TrackPopupMenu(hWnd, trackPopupFlags, Left + me.X, Top + me.Y, 0, Handle, IntPtr.Zero);
+                int selectedOption = TrackPopupMenu(systemMenu, trackPopupFlags, Left + me.X, Top + me.Y, 0, Handle, IntPtr.Zero);
                 // Keep only the low word, which holds the command ID.
                 selectedOption = selectedOption & 0xFFFF;
                 // 0x0112 is WM_SYSCOMMAND, which carries the chosen command in wParam.
@@ -596,7 +595,6 @@ namespace PingApps
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            System.Drawing.Pen redPen = new System.Drawing.Pen(Color.Black);
 
             int h = this.Height;
             int w = this.Width;
@@ -616,7 +614,6 @@ namespace PingApps
             if (oldRegion != null)
                 oldRegion.Dispose();
             gp.Dispose();
-            redPen.Dispose();
 
             // The fixed 250 and 350 match the 360x258 size set in InitializeComponent, so they
             // must change with it.
@@ -629,7 +626,7 @@ namespace PingApps
             
         }
 
-        private void Form(object sender, EventArgs e)
+        private void settings_Click(object sender, EventArgs e)
         {
         }
 
