@@ -203,8 +203,6 @@ namespace PingApps
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Graphics g = e.Graphics;
-            Pen pen = new Pen(Color.Black);
             int panelHeight = this.Height;
             int panelWidth = this.Width;
             int leftLineStartX = 0;
@@ -299,7 +297,6 @@ namespace PingApps
                     e.Graphics.DrawRectangle(borderPen, rect);
             }
             gp.Dispose();
-            pen.Dispose();
                       
                
          

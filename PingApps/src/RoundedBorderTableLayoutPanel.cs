@@ -111,49 +111,46 @@ namespace PingApps
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            System.Drawing.Pen blackPen = new System.Drawing.Pen(Color.Black);
 
-            // p1x holds the height and p1y the width; the arc rectangles below depend on this
-            // swapped naming.
-            int p1x = this.Height;
-            int p1y = this.Width;
+            int panelHeight = this.Height;
+            int panelWidth = this.Width;
 
-            int p2x = 0;
-            int p2y = 0;
+            int leftLineStartX = 0;
+            int leftLineStartY = 0;
 
-            int p3x = 0;
-            int p3y = this.Height;
+            int leftLineEndX = 0;
+            int leftLineEndY = this.Height;
 
-            int p4x = 0;
-            int p4y = this.Height;
+            int bottomLineStartX = 0;
+            int bottomLineStartY = this.Height;
 
-            int p5x = this.Width;
-            int p5y = this.Height;
+            int bottomLineEndX = this.Width;
+            int bottomLineEndY = this.Height;
 
-            int p6x = this.Width;
-            int p6y = this.Height;
+            int rightLineStartX = this.Width;
+            int rightLineStartY = this.Height;
 
-            int p7x = this.Width;
-            int p7y = 0;
+            int rightLineEndX = this.Width;
+            int rightLineEndY = 0;
 
-            int p8x = this.Width;
-            int p8y = 0;
+            int topLineStartX = this.Width;
+            int topLineStartY = 0;
 
-            int p9x = 0;
-            int p9y = 0;
+            int topLineEndX = 0;
+            int topLineEndY = 0;
 
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
 
             // With rounding off, a corner's points stay at the exact corner, and the joining lines
             // meet there.
             if (topLeftRound)
-            { p2y = topLeftCircleRadius; p9x = topLeftCircleRadius; }
+            { leftLineStartY = topLeftCircleRadius; topLineEndX = topLeftCircleRadius; }
             if (bottomLeftRound)
-            { p3y = p1x - bottomLeftCircleRadius; p4x = bottomLeftCircleRadius; }
+            { leftLineEndY = panelHeight - bottomLeftCircleRadius; bottomLineStartX = bottomLeftCircleRadius; }
             if (bottomRightRound)
-            { p5x = this.Width - bottomRightCircleRadius; p6y = this.Height - bottomRightCircleRadius; }
+            { bottomLineEndX = this.Width - bottomRightCircleRadius; rightLineStartY = this.Height - bottomRightCircleRadius; }
             if (topRightRound)
-            { p7y = topRightCircleRadius; p8x = this.Width - topRightCircleRadius; }
+            { rightLineEndY = topRightCircleRadius; topLineStartX = this.Width - topRightCircleRadius; }
 
 
             // The outline is traced counter-clockwise, starting at the top left: left edge,
@@ -161,16 +158,16 @@ namespace PingApps
             // corner.
             if (topLeftRound)
                 path.AddArc(new Rectangle(0, 0, topLeftCircleRadius, topLeftCircleRadius), -90, -90);
-            path.AddLine(new Point(p2x, p2y), new Point(p3x, p3y));
+            path.AddLine(new Point(leftLineStartX, leftLineStartY), new Point(leftLineEndX, leftLineEndY));
             if (bottomLeftRound)
-                path.AddArc(new Rectangle(0, p1x - bottomLeftCircleRadius, bottomLeftCircleRadius, bottomLeftCircleRadius), 180, -90);
-            path.AddLine(new Point(p4x, p4y), new Point(p5x, p5y));
+                path.AddArc(new Rectangle(0, panelHeight - bottomLeftCircleRadius, bottomLeftCircleRadius, bottomLeftCircleRadius), 180, -90);
+            path.AddLine(new Point(bottomLineStartX, bottomLineStartY), new Point(bottomLineEndX, bottomLineEndY));
             if (this.bottomRightRound)
-                path.AddArc(new Rectangle(p1y - bottomRightCircleRadius, p1x - bottomRightCircleRadius, bottomRightCircleRadius, bottomRightCircleRadius), -270, -90);
-            path.AddLine(new Point(p6x, p6y), new Point(p7x, p7y));
+                path.AddArc(new Rectangle(panelWidth - bottomRightCircleRadius, panelHeight - bottomRightCircleRadius, bottomRightCircleRadius, bottomRightCircleRadius), -270, -90);
+            path.AddLine(new Point(rightLineStartX, rightLineStartY), new Point(rightLineEndX, rightLineEndY));
             if (topRightRound)
-                path.AddArc(p1y - topRightCircleRadius, 0, topRightCircleRadius, topRightCircleRadius, 0, -90);
-            path.AddLine(new Point(p8x, p8y), new Point(p9x, p9y));
+                path.AddArc(panelWidth - topRightCircleRadius, 0, topRightCircleRadius, topRightCircleRadius, 0, -90);
+            path.AddLine(new Point(topLineStartX, topLineStartY), new Point(topLineEndX, topLineEndY));
             path.CloseFigure();
             // Every paint replaces the Region, so size and radius changes take effect on the next
             // repaint without any extra handling.
@@ -190,7 +187,6 @@ namespace PingApps
                 lgBrush.Dispose();
             }
             path.Dispose();
-            blackPen.Dispose();
 
         }
 
