@@ -11,7 +11,7 @@ namespace PingApps
     /// </summary>
     class ResponseTimeGraph
     {
-        DateTime[] datetime1;
+        DateTime[] dates;
         double[] responses;
         double[] redirection;
         double[] tcpConnection;
@@ -23,7 +23,7 @@ namespace PingApps
         /// </summary>
         public ResponseTimeGraph(WinChartViewer viewer,DateTime[] date_time, double[] responses, double[] tcpConnection, double[] redirection)
         {
-            this.datetime1 = date_time;
+            this.dates = date_time;
             this.responses = responses;
             this.redirection = redirection;
             this.tcpConnection = tcpConnection;
@@ -43,10 +43,10 @@ namespace PingApps
             c.setPlotArea(55, 15, 470, 235, 0xffffff, -1, -0x1000000, 0xffffff);
           
             // Create a legend below the plot area, using 8pt Microsoft Sans Serif font
-            LegendBox b = c.addLegend(75, 275, false, "Microsoft Sans Serif", 8);
+            LegendBox legend = c.addLegend(75, 275, false, "Microsoft Sans Serif", 8);
             // In ChartDirector, -0x1000000 (0xFF000000) is the transparent color, so the legend
             // has no background fill.
-            b.setBackground(-0x1000000);
+            legend.setBackground(-0x1000000);
           
             c.yAxis().setTitle("ResponseTime(ms)", "Arial", 8);
             c.xAxis().setTickDensity(75, 15);
@@ -57,22 +57,21 @@ namespace PingApps
             // The timestamps are category labels, not a time scale, so points are spaced evenly
             // whatever the real gaps between samples.
             c.xAxis().setLabelFormat("{value|hh:nn:ss}");
-            c.xAxis().setLabels(datetime1);
+            c.xAxis().setLabels(dates);
             // With Stack, each data set is drawn on top of the previous one. The top line is
             // connection plus redirection plus response time, and the order of the addDataSet
             // calls sets the layer order from bottom to top.
-            AreaLayer layer3 = c.addAreaLayer2(Chart.Stack);
-            layer3.addDataSet(tcpConnection, 0xbaf9fc, ("TcpConnectionTime"));
-            DataSet dataSet3 = layer3.getDataSet(0);
+            AreaLayer layer = c.addAreaLayer2(Chart.Stack);
+            layer.addDataSet(tcpConnection, 0xbaf9fc, "TcpConnectionTime");
             // These colors replace the ones passed to addDataSet. The -1 edge and shadow arguments
             // leave those at their defaults.
-            dataSet3.setDataColor(0x99d9e0, 0x99d9e0, -1, -1);
+            layer.getDataSet(0).setDataColor(0x99d9e0, 0x99d9e0, -1, -1);
 
-            layer3.addDataSet(redirection, 0xff8080, ("RedirectionTime"));
-            layer3.getDataSet(1).setDataColor(0x8cb2d8, 0x8cb2d8, -1, -1);
+            layer.addDataSet(redirection, 0xff8080, "RedirectionTime");
+            layer.getDataSet(1).setDataColor(0x8cb2d8, 0x8cb2d8, -1, -1);
 
-            layer3.addDataSet(responses, 0x8cb2d8, ("ResponseTime"));
-            layer3.getDataSet(2).setDataColor(0xb2ffb2 , 0xb2ffb2, -1, -1);
+            layer.addDataSet(responses, 0x8cb2d8, "ResponseTime");
+            layer.getDataSet(2).setDataColor(0xb2ffb2 , 0xb2ffb2, -1, -1);
 
 
             // Output the chart
