@@ -59,15 +59,6 @@ namespace PingApps
             GetDNSTXTRecords();
         }
 
-        public void GetDNSRecords()
-        {
-            GetARecords();
-            GetDNSSOARecords();
-            GetDNSMXRecords();
-            GetDNSNSRecords();
-            GetDNSTXTRecords();
-        }
-
         public void GetARecords()
         {
             addrRec = Ping.DnsUtils.DnsMx.GetARecords(websiteName);
