@@ -94,7 +94,7 @@ namespace PingApps
 				// dropped and the chart hidden before the tab is shown again.
 				if(WebsiteMetrics != null || (timer2 != null && timer2.Enabled))
 					{
-						enableChildComponents();
+						hideResponseGraph();
 
 						date = null;
 						response_values = null;
@@ -416,9 +416,8 @@ namespace PingApps
 		#endregion
 
         
-		public void enableChildComponents()
+		public void hideResponseGraph()
 		{
-			// Hiding the chart is the only thing this method does.
 			ResponseGraphWinChartViewer.Visible = false;
 		}
 
