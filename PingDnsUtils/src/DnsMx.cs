@@ -81,7 +81,7 @@ namespace Ping.DnsUtils
                     recARecord = (DnsRecord)Marshal.PtrToStructure(node, typeof(DnsRecord));
                     // An alias answers with its CNAME nodes ahead of the address nodes; only a
                     // type 1 node holds an address.
-                    if (recARecord.wType != 1)
+                    if (recARecord.wType != (int)QueryTypes.DNS_TYPE_A)
                     {
                         node = recARecord.pNext;
                         continue;
@@ -178,7 +178,7 @@ namespace Ping.DnsUtils
                     recNSRecord = (DnsPtr)Marshal.PtrToStructure(node, typeof(DnsPtr));
                     // The list also holds the answer's additional address records (glue); only a
                     // type 2 node holds a host name.
-                    if (recNSRecord.wType != 2)
+                    if (recNSRecord.wType != (int)QueryTypes.DNS_TYPE_NS)
                     {
                         node = recNSRecord.pNext;
                         continue;
@@ -365,8 +365,7 @@ namespace Ping.DnsUtils
                     MXRecordDetails mrd = new MXRecordDetails();
                     try
                     {
-                        // wType=15
-                        if (recMXRecord.wType == 15)
+                        if (recMXRecord.wType == (int)QueryTypes.DNS_TYPE_MX)
                         {
                             // pNameExchange
                             String nameExchangeServer = Marshal.PtrToStringAuto(recMXRecord.pNameExchange);
@@ -432,7 +431,7 @@ namespace Ping.DnsUtils
                     recSOARecord = (SOARecord) Marshal.PtrToStructure(node, typeof(SOARecord));
                     // Only type 6 nodes are read. Each one overwrites the same result object, so
                     // the last SOA node in the list decides the values.
-                    if (recSOARecord.wType == 6)
+                    if (recSOARecord.wType == (int)QueryTypes.DNS_TYPE_SOA)
                     {                         
                         try
                         {
