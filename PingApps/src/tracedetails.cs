@@ -236,7 +236,7 @@ namespace PingApps
 
                     // Each send uses the current Ttl, so a router that drops the packet answers
                     // from its own address and becomes this hop's entry.
-                    PingReply reply = ping.Send(hostName, 5000, new byte[32], pingOptions);
+                    PingReply reply = ping.Send(hostName, 5000, buffer, pingOptions);
                     // A hop that never answers has no address and adds no "ipAddress" or "rtl"
                     // keys, but its entry is still added with the previous hop's time.
                     if (reply.Address != null)

@@ -129,7 +129,7 @@ namespace PingApps
                         }
                         if (bufferSize == -1)
                         {
-                            bufferSize = 32;
+                            bufferSize = msgSize;
                         }
 
                         pingInstance++;
@@ -145,7 +145,7 @@ namespace PingApps
                         }// if
                         if (bufferSize == -1)
                         {
-                            bufferSize = 32;
+                            bufferSize = msgSize;
                         }// if
                     }// else
 
