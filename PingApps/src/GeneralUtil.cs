@@ -158,10 +158,8 @@ namespace PingApps
         {
             try
             {
-                int number = 0;
-
-                String newst = "newtip";
-                String oldst = "oldtips";
+                String remoteFirstTip = "newtip";
+                String localFirstTip = "oldtips";
 
 
                 XmlTextReader freePingTool = new XmlTextReader("http://www.welrerel.com/free-ping-tool/free-ping-tool-tips.xml");
@@ -173,7 +171,7 @@ namespace PingApps
                     {
                         if (freePingTool.Name == "tip")
                         {
-                            newst = freePingTool.ReadElementString();
+                            remoteFirstTip = freePingTool.ReadElementString();
 
                             freePingTool.Close();
                             
@@ -188,13 +186,13 @@ namespace PingApps
                 if (File.Exists(tipsFile))
                 {
                     StreamReader older = new StreamReader(tipsFile);
-                    oldst = older.ReadLine();
+                    localFirstTip = older.ReadLine();
                     older.Close();
                 }
 
-                // When the local file does not exist, oldst keeps its placeholder, so the
+                // When the local file does not exist, localFirstTip keeps its placeholder, so the
                 // comparison fails and the file is created.
-                if (String.Compare(oldst, newst, true) != 0)
+                if (String.Compare(localFirstTip, remoteFirstTip, true) != 0)
                 {
                     // The tips are gathered first and the file is written only once the whole
                     // download has been read, so a download that fails part-way leaves the file as
